@@ -1,0 +1,17 @@
+using System.Collections;
+using UnityEngine;
+
+public class SpecialOfferPopupUIController : BasePopupUIController
+{
+    public void Show()
+    {
+        Open();
+    }
+
+    private IEnumerator CloseLater()
+    {
+        yield return this.Wait(Const.PopupCloseDelay);
+
+        Close();
+    }
+}

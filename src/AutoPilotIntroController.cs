@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class AutoPilotIntroController : MonoBehaviour
+{
+	private string key;
+
+	private void Start()
+	{
+	}
+}

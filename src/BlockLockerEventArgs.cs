@@ -1,0 +1,10 @@
+using System;
+
+public class BlockLockerEventArgs : EventArgs
+{
+	public BlockLockerUIController BlockLocker
+	{
+		get;
+		private set;
+	}
+}

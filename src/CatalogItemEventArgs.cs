@@ -1,0 +1,10 @@
+using System;
+
+public class CatalogItemEventArgs : EventArgs
+{
+	public MazeData Maze
+	{
+		get;
+		private set;
+	}
+}

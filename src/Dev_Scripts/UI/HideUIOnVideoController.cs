@@ -1,0 +1,11 @@
+using TinyMess;
+using UnityEngine;
+
+
+public class HideUIOnVideoController : MonoBehaviour
+{
+	private void Start()
+	{
+			gameObject.SetActive(false);
+	}
+}

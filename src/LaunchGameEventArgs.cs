@@ -1,0 +1,10 @@
+using System;
+
+public class LaunchGameEventArgs : EventArgs
+{
+	public GameLauncherUIController Launcher
+	{
+		get;
+		private set;
+	}
+}

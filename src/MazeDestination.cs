@@ -1,0 +1,4 @@
+public class MazeDestination {
+    public LatticePoint NextPoint { get; private set; }
+    public LatticePoint AfterNextPoint { get; private set; }
+}

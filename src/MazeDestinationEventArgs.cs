@@ -1,0 +1,10 @@
+using System;
+
+public class MazeDestinationEventArgs : EventArgs
+{
+	public MazeDestination Destination
+	{
+		get;
+		private set;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+
+public class PurchaseButton : MonoBehaviour
+{
+	public void buyNoAds()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ScreenShotMaker : MonoBehaviour
+{
+	private void Update()
+	{
+	}
+}
