@@ -97,6 +97,11 @@ public class AdController : MonoBehaviour
 		{
 			_adUnitId = "ca-app-pub-3940256099942544/1033173712";
 		}
+
+		Initialize();
+		CreateAndLoadRewardedAd();
+		AdOrInviteRooter.Initialize();
+		RegisterPopupEvent();
 	}
 
 

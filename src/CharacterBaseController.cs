@@ -38,7 +38,7 @@ public abstract partial class CharacterBaseController : MonoBehaviour
 		{
 			onDestinationReachedEvent.Invoke(this, new MazeDestinationEventArgs
 			{
-				MoveDestination = this.MoveBehaviour.Destination
+				Destination = this.MoveBehaviour.Destination
 			});
 		}
 	}
@@ -73,10 +73,10 @@ public abstract partial class CharacterBaseController : MonoBehaviour
 
 	public void StartMoving(MazeDestination destination)
 	{
-		LatticePoint lattice = destination.Lattice;
+		LatticePoint lattice = destination.NextPoint;
 		this.UpdateCurrentPointAndDestination(lattice, destination);
-		this.State = CharacterStateEnum.MOVING;
-		destination.Lattice.OccupancyStatus = OccupancyStatusEnum.WITHOUT_CHARACTER;
+		this.State = CharacterStateEnum.Moving;
+		destination.NextPoint.OccupancyStatus = OccupancyStatusEnum.WITHOUT_CHARACTER;
 		this.MoveBehaviour.StartMoving(this._mainTransform.position, destination, this.DefaultSpeed);
 	}
 
@@ -85,7 +85,7 @@ public abstract partial class CharacterBaseController : MonoBehaviour
 		this.MoveBehaviour.StopMoving();
 		this._position = this.CurrentLatticePoint.Position;
 		this._mainTransform.position = this._originPosition + new Vector3(this._position.x, this._position.y, 0f);
-		this.State = CharacterStateEnum.IDLE;
+		this.State = CharacterStateEnum.Idle;
 	}
 
 	public void UpdateCurrentPointAndDestination(LatticePoint currentPoint, MazeDestination newDestination)

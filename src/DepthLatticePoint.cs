@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public struct DepthLatticePoint
+public class DepthLatticePoint
 {
 	public LatticePoint Point
 	{
@@ -12,10 +12,16 @@ public struct DepthLatticePoint
 		get;
 		private set;
 	}
-	public DepthLatticePoint(LatticePoint point, int depth) : this()
+	public DepthLatticePoint(LatticePoint point, int depth)
 	{
 		Point = point;
 		Depth = depth;
+	}
+	public LatticePoint LatticePoint => Point;
+	public int Depht
+	{
+		get => Depth;
+		set => Depth = value;
 	}
 	public Vector2 Position => Point.Position;
 	public Vector2Int Cell => Point.Cell;

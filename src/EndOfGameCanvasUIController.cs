@@ -3,6 +3,7 @@ using System.Collections;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class EndOfGameCanvasUIController : MonoBehaviour
@@ -38,6 +39,32 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
         _initialResultY = _resultText.rectTransform.anchoredPosition.y;
         _textAlternativeController_Bravo = _resultText.GetComponent<TextAlternativeController>();
+
+        _nextButton.onClick.AddListener(OnNextButtonClick);
+        _restartButton.onClick.AddListener(OnRestartButtonClick);
+    }
+
+    /// The next maze of the pack, in the same session.
+    private void OnNextButtonClick()
+    {
+        GameManager manager = GameManager.Instance;
+        SaveState.currentMazePackIndex = manager.LevelsCatalog.CalculateNextMazePackIndex(manager.CurrentPack, SaveState.currentMazePackIndex);
+        manager.NbSecondToCompleteCurrentPack = manager.LevelsCatalog.GetMazePack(manager.CurrentPack).GetMazeSO(SaveState.currentMazePackIndex).NbSecondToComplete;
+        manager.AttemptNb = 0;
+        StartCoroutine(DoReloadGame());
+    }
+
+    /// The same maze again, a new try.
+    private void OnRestartButtonClick()
+    {
+        GameManager.Instance.AttemptNb++;
+        StartCoroutine(DoReloadGame());
+    }
+
+    private IEnumerator DoReloadGame()
+    {
+        yield return DoTransitionFadeOut();
+        SceneManager.LoadScene(ChangeSceneNames.Game);
     }
 
     public IEnumerator DoTransitionFadeOut(float duration = 0.6f)
@@ -202,7 +229,10 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
     private IEnumerator DoAnimateBadgeLevelUp(int nextLvl, float delay = 0.0f, float duration = 0.5f)
     {
-        yield break;
+        yield return new WaitForSeconds(delay);
+        yield return _badgeImage.transform.DOScale(0, duration / 2).WaitForCompletion();
+        _badgeImage.sprite = Resources.Load<Sprite>("Sprites/Badges/BadgeS_L" + nextLvl);
+        yield return _badgeImage.transform.DOScale(1, duration / 2).SetEase(Ease.OutBack).WaitForCompletion();
     }
 
     #endregion
@@ -240,6 +270,8 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         sequence.Insert(duration, _gradientImage.DOFade(0f, duration / 2));
         sequence.Insert(duration, _maskedBackgroundImage.DOFade(0f, duration / 2));
         sequence.Insert(duration, _badgeBackgroundImage.DOFade(0f, duration / 2));
+        sequence.Insert(duration, _buttonsPanelCanvasGroup.DOFade(1f, duration / 2));
+        sequence.OnComplete(() => _buttonsPanelCanvasGroup.interactable = _buttonsPanelCanvasGroup.blocksRaycasts = true);
     }
 
     #endregion
@@ -248,10 +280,16 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
     private void SetupTileCounter(bool display = true)
     {
+        _tilePanelCanvasGroup.DOKill();
+        _tilePanelCanvasGroup.alpha = display ? 1 : 0;
+        _tileText.text = "0";
     }
 
     private void AnimateShowTileCounter(int endValue, float delay = 0.0f, float duration = 1.6f)
     {
+        _tilePanelCanvasGroup.DOFade(1, duration / 4).SetDelay(delay);
+        DOVirtual.Float(0, endValue, duration, x => _tileText.text = Mathf.RoundToInt(x).ToString())
+            .SetEase(Ease.OutCubic).SetDelay(delay).SetLink(gameObject);
     }
 
     #endregion
@@ -260,6 +298,8 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
     private void AnimateIncreaseGauge(float endPercent, float delay = 0.0f, float duration = 0.5f)
     {
+        DOVirtual.Float(_progressImageMat.GetFloat("_GaugeValue"), endPercent, duration,
+            x => _progressImageMat.SetFloat("_GaugeValue", x)).SetDelay(delay).SetLink(gameObject);
     }
 
     #endregion
@@ -369,7 +409,7 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
         if (statistics.JustWinNewLevel && isLastLevel)
         {
-            var isTimeMode = statistics._currentGameMode == GameModeEnum.TimeModeValue;
+            var isTimeMode = statistics._currentGameMode == GameModeEnum.TimeLimit;
             statisticsPassed = "statistics_"
                                + (updateBestTile ? "record" : "") + (isTimeMode && updateBestTile ? "&" : "")
                                + (isTimeMode ? "time" : "");
@@ -416,9 +456,9 @@ public class EndOfGameCanvasUIController : MonoBehaviour
             AnimateShowRay();
             AnimateIncreaseGauge(1);
             AnimateShowTileCounter(statistics.TilesUncovered, 0.2f, 1.6f);
+            AnimateShowStar(0.0f, 0.5f);
             AnimateShowText("<color=white>" + statisticsPassed + "</color>", statistics.JustWinNewLevel ? 1.6f : 0,
                 0.5f);
-            AnimateShowStar(0.0f, 0.5f);
             AnimateShowGaugeBadgeAndPicto(statistics.JustWinNewLevel ? 1.6f : 0f, statistics.JustWinNewLevel ? 1 : 0.8f);
             AnimateShowButtons(1.6f + 1.0f + 4f, 0.5f);
         }

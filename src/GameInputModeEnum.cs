@@ -4,5 +4,7 @@ public enum GameInputModeEnum
 {
 	// Token: 0x040003A0 RID: 928
 	[Il2CppDummyDll.Token(Token = "0x40003A0")]
-	ListenToMoveHero
+	ListenToMoveHero,
+	Swipe,
+	Move
 }

@@ -4,28 +4,47 @@ public class GameLauncherCompletion : IEquatable<GameLauncherCompletion>
 {
 	public readonly MazePackIDEnum ID;
 	public readonly int MazePackIndex;
-	public readonly int Level;
+	public int Level;
 	public readonly int GaugeValue;
-	public bool IsStarred => default(bool);
+	public bool IsStarred => Level >= ScriptableObjectsManager.GameConfig.STAR_LEVEL;
+
+	public GameLauncherCompletion(MazePackIDEnum id, int mazePackIndex, int level, int gaugeValue)
+	{
+		ID = id;
+		MazePackIndex = mazePackIndex;
+		Level = level;
+		GaugeValue = gaugeValue;
+	}
 
 	public GameLauncherCompletion GetUpdateValueCopy(int mazePackIndex, int offsetGaugeValue)
 	{
-		return null;
+		return new GameLauncherCompletion(ID, mazePackIndex, Level, GaugeValue + offsetGaugeValue);
 	}
 	public GameLauncherCompletion GetLevelUpCopy(int mazePackIndex)
 	{
-		return null;
+		int gaugeSize = ScriptableObjectsManager.GameConfig.GetGaugeSize(Level);
+		return new GameLauncherCompletion(ID, mazePackIndex, Level + 1, Math.Max(0, GaugeValue - gaugeSize));
 	}
+	/// The wins counted on this launcher: the gauges of its past levels and its current gauge.
 	public int GetNbPoints()
 	{
-		return 0;
+		int points = GaugeValue;
+		for (int level = 1; level < Level; level++)
+		{
+			points += ScriptableObjectsManager.GameConfig.GetGaugeSize(level);
+		}
+		return points;
 	}
 	public bool Equals(GameLauncherCompletion other)
 	{
-		return default(bool);
+		return other is not null && ID == other.ID && MazePackIndex == other.MazePackIndex && Level == other.Level && GaugeValue == other.GaugeValue;
+	}
+	public override bool Equals(object obj)
+	{
+		return Equals(obj as GameLauncherCompletion);
 	}
 	public override int GetHashCode()
 	{
-		return 0;
+		return HashCode.Combine(ID, MazePackIndex, Level, GaugeValue);
 	}
 }

@@ -5,12 +5,14 @@ public class InterstitialOrInviteClosedEventArgs : EventArgs
 	public enum NextActionEnum
 	{
 		NextMaze,
-		BackToCatalog
+		BackToCatalog,
+		InviteClosed,
+		ResumeGameAfterReward
 	}
 
 	public InterstitialOrInviteClosedEventArgs.NextActionEnum NextAction
 	{
 		get;
-		private set;
+		set;
 	}
 }

@@ -13,5 +13,7 @@ public enum LatticeTypeEnum
 	Hexagon,
 	// Token: 0x0400009A RID: 154
 	[Il2CppDummyDll.Token(Token = "0x400009A")]
-	Circular
+	Circular,
+	RectangleGrid,
+	SmallTriangle
 }

@@ -5,6 +5,14 @@ public class MazeDestinationEventArgs : EventArgs
 	public MazeDestination Destination
 	{
 		get;
-		private set;
+		set;
+	}
+
+	public LatticePoint reachedPoint
+	{
+		get
+		{
+			return this.Destination.NextPoint;
+		}
 	}
 }

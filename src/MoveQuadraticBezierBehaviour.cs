@@ -4,7 +4,7 @@ public class MoveQuadraticBezierBehaviour : MoveBaseBehaviour
 {
 	public override Vector2 GetCalculatedPosition()
 	{
-		LatticePoint lattice = this.Destination.Lattice;
+		LatticePoint lattice = this.Destination.NextPoint;
 		Vector2 position = lattice.Position;
 		Vector2 vector = GameMapHelper.DirectionInMap(this._startPosition, position);
 		Vector2 p = position;

@@ -5,5 +5,6 @@ public class PurchaseButton : MonoBehaviour
 {
 	public void buyNoAds()
 	{
+		Purchaser.Instance.PurchaseProduct(Purchaser.ID_NO_ADS);
 	}
 }

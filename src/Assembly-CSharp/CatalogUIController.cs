@@ -24,7 +24,7 @@ public class CatalogUIController : MonoBehaviour
 	public void Setup()
 	{
 		GameManager instance = GameManager.Instance;
-		foreach (LevelCatalogItem levelCatalogItem in instance.LevelsCatalog.GetLevels())
+		foreach (MazePackSO levelCatalogItem in instance.LevelsCatalog.MazePacks)
 		{
 			GameLauncherUIController component = Instantiate<GameObject>(instance.Template_GameLauncherButtonPack, this._pagesGO[(int)levelCatalogItem.Mode].transform).GetComponent<GameLauncherUIController>();
 			this._launchers.Add(component);

@@ -4,6 +4,28 @@ using UnityEngine;
 [Serializable]
 public class LatticeEdge : IEquatable<LatticeEdge>
 {
+	public LatticeEdge()
+	{
+	}
+
+	/// <summary>The edge from a point to a cell; orientation -1 or 90 as the maze explorer gives it.</summary>
+	public LatticeEdge(LatticePoint latticePoint1, Vector2Int cell2, int orientation)
+	{
+		this._position1 = latticePoint1.Position;
+		this._cell1 = latticePoint1.Cell;
+		this._position2 = cell2;
+		this._cell2 = cell2;
+		this._orientation = orientation;
+	}
+
+	public int Orientation
+	{
+		get
+		{
+			return this._orientation;
+		}
+	}
+
 	public Vector2 Position1
 	{
 		get
@@ -93,4 +115,7 @@ public class LatticeEdge : IEquatable<LatticeEdge>
 
 	[SerializeField]
 	private Vector2Int _cell2;
+
+	[SerializeField]
+	private int _orientation;
 }

@@ -14,7 +14,8 @@ public class LoadingScreen : MonoBehaviour
 		SaveState.LoadFromXML();
 		singletonObject.AddComponent<AudioManager>();
 		singletonObject.AddComponent<BannerAdsManager>();
-		singletonObject.AddComponent<IAPmanager>();
+		singletonObject.AddComponent<Purchaser>();
+		singletonObject.AddComponent<AdController>();
 		if (SaveState.IsFirstPlay)
 		{
 			UserData userData = SaveState.UserData;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,6 +12,19 @@ public class MazePackSO : ScriptableObject
     public MazePackIDEnum ID => _id;
     
     public int MazeCount => _mazes.Count;
+
+    /// <summary>The size page of the pack, from its ID's name (Sq_M_0 -> M); the tutorial stands on the first page.</summary>
+    public MazeSizeEnum Mode => _id == MazePackIDEnum.Tutorial ? MazeSizeEnum.S
+        : Enum.TryParse(IdNamePart(1), out MazeSizeEnum size) ? size : MazeSizeEnum.Undefined;
+
+    /// <summary>The shape of the pack's mazes, from its ID's name (Sq_M_0 -> Sq).</summary>
+    public MazeShapeEnum Shape => Enum.TryParse(IdNamePart(0), out MazeShapeEnum shape) ? shape : MazeShapeEnum.Undefined;
+
+    private string IdNamePart(int index)
+    {
+        var parts = _id.ToString().Split('_');
+        return index < parts.Length ? parts[index] : null;
+    }
 
     public MazeData GetMazeSO(int index)
     {

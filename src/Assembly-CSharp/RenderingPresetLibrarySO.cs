@@ -14,15 +14,15 @@ public class RenderingPresetLibrarySO : ScriptableObject
     {
         switch (id)
         {
-            case RenderingPresetIDEnum.Preset_Purple:
+            case RenderingPresetIDEnum.Purple:
                 return Purple;
-            case RenderingPresetIDEnum.Preset_Red:
+            case RenderingPresetIDEnum.Red:
                 return Red;
-            case RenderingPresetIDEnum.Preset_Blue:
+            case RenderingPresetIDEnum.Blue:
                 return Blue;
-            case RenderingPresetIDEnum.Preset_Green:
+            case RenderingPresetIDEnum.Green:
                 return Green;
-            case RenderingPresetIDEnum.Preset_Yellow:
+            case RenderingPresetIDEnum.Yellow:
                 return Yellow;
             default:
                 return Default;

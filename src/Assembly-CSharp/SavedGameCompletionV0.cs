@@ -5,6 +5,12 @@ using System.Linq;
 [Serializable]
 public class SavedGameCompletionV0
 {
+	public SavedGameCompletionV0(List<GameLauncherCompletion> launchers, int nbTile)
+	{
+		this._launchers = launchers.ConvertAll((GameLauncherCompletion launcher) => new SavedGameCompletionV0.GameLauncherData(launcher));
+		this._nbTile = nbTile;
+	}
+
 	public override string ToString()
 	{
 		string text = "[";
@@ -39,15 +45,23 @@ public class SavedGameCompletionV0
 	[Serializable]
 	public class GameLauncherData
 	{
+		public GameLauncherData(GameLauncherCompletion completion)
+		{
+			this._id = completion.ID;
+			this._mazePackIndex = completion.MazePackIndex;
+			this._level = completion.Level;
+			this._gaugeValue = completion.GaugeValue;
+		}
+
 		public GameLauncherCompletion ConvertToGameLauncherCompletion()
 		{
 			if (this._level > 0)
 			{
 				foreach (GameLauncherCompletion gameLauncherCompletion in SaveState.gameLauncherCompletions)
 				{
-					if (gameLauncherCompletion._id == this._id && gameLauncherCompletion._mazePackIndex == this._mazePackIndex)
+					if (gameLauncherCompletion.ID == this._id && gameLauncherCompletion.MazePackIndex == this._mazePackIndex)
 					{
-						gameLauncherCompletion._level = this._level;
+						gameLauncherCompletion.Level = this._level;
 					}
 				}
 			}
@@ -60,9 +74,9 @@ public class SavedGameCompletionV0
 			{
 				foreach (GameLauncherCompletion gameLauncherCompletion in SaveState.gameLauncherCompletions)
 				{
-					if (gameLauncherCompletion._id == this._id && gameLauncherCompletion._mazePackIndex == this._mazePackIndex)
+					if (gameLauncherCompletion.ID == this._id && gameLauncherCompletion.MazePackIndex == this._mazePackIndex)
 					{
-						gameLauncherCompletion._level = this._level;
+						gameLauncherCompletion.Level = this._level;
 					}
 				}
 			}

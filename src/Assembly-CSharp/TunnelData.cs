@@ -20,6 +20,30 @@ public class TunnelData
 		}
 	}
 
+	public LatticePoint PointStart
+	{
+		get
+		{
+			return this._latticePoint1;
+		}
+		set
+		{
+			this._latticePoint1 = value;
+		}
+	}
+
+	public LatticePoint PointEnd
+	{
+		get
+		{
+			return this._latticePoint2;
+		}
+		set
+		{
+			this._latticePoint2 = value;
+		}
+	}
+
 	public TunnelData Clone()
 	{
 		return new TunnelData

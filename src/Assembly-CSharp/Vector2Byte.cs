@@ -6,6 +6,25 @@ using UnityEngine;
 [Serializable]
 public class Vector2Byte
 {
+	public Vector2Byte()
+	{
+	}
+
+	public Vector2Byte(byte x, byte y)
+	{
+		this.x = x;
+		this.y = y;
+	}
+
+	public Vector2Byte(Vector2Int v) : this((byte)v.x, (byte)v.y)
+	{
+	}
+
+	public static implicit operator Vector2Byte(Vector2Int v)
+	{
+		return new Vector2Byte(v);
+	}
+
 	public static List<Vector2Byte> ConvertListVector2IntToByte(List<Vector2Int> vector2Ints)
 	{
 		return (from c in vector2Ints

@@ -22,10 +22,12 @@ public partial class MazeExplorer
     private bool _temporarlyDisableTunnels = false;
     public void EnableTunnels()
     {
-        _temporarlyDisableTunnels = false;
+        _tunnelsDisablingDepth = Math.Max(0, _tunnelsDisablingDepth - 1);
+        _temporarlyDisableTunnels = _tunnelsDisablingDepth > 0;
     }
     public void DisableTunnels()
     {
+        ++_tunnelsDisablingDepth;
         _temporarlyDisableTunnels = true;
     }
 
@@ -194,7 +196,7 @@ public partial class MazeExplorer
     {
         DisableTunnels();
         var latticePoints = GetReachablePtsAvoidingEndPoint(start, end);
-        var path = latticePoints;
+        var path = FindShortestPath(start, end, new List<CollectibleData>());
         List<int> deadEndsSizes = new();
         foreach (var p in latticePoints)
         {
@@ -375,8 +377,8 @@ public partial class MazeExplorer
 
         if (x >= 10) neighbours.Add(new LatticePoint(x - 10, y));
         if (y >= 10) neighbours.Add(new LatticePoint(x, y - 10));
-        if (x <= _lattice.width * 10 - 10) neighbours.Add(new LatticePoint(x + 10, y));
-        if (y <= _lattice.height * 10 - 10) neighbours.Add(new LatticePoint(x, y + 10));
+        if (x < _lattice.width * 10 - 10) neighbours.Add(new LatticePoint(x + 10, y));
+        if (y < _lattice.height * 10 - 10) neighbours.Add(new LatticePoint(x, y + 10));
 
         return neighbours;
     }
@@ -454,7 +456,7 @@ public partial class MazeExplorer
             if (collectibleDatas != null && collectibleDatas.Count > 0)
             {
                 // latticePoint.Vector2Int % 10 == 0 and not LatticePoint == LatticePoint to avoid tunnel/broke wall selection
-                mustCrossLatticePoint = depthLatticePoints.Find(p => collectibleDatas.Convert(i => i.LatticePoint).Contains(p.LatticePoint) && p.LatticePoint.Vector2Int.x % 10 == 0 && p.LatticePoint.Vector2Int.y % 10 == 0);
+                mustCrossLatticePoint = depthLatticePoints.Find(p => collectibleDatas.Convert(i => i.StartPoint).Contains(p.LatticePoint) && p.LatticePoint.Vector2Int.x % 10 == 0 && p.LatticePoint.Vector2Int.y % 10 == 0 && !shortestPath.Contains(p.LatticePoint));
                 if (mustCrossLatticePoint != default && shortestPath.Contains(mustCrossLatticePoint.LatticePoint))
                 {
                     mustCrossLatticePoint = default;
@@ -483,15 +485,15 @@ public partial class MazeExplorer
 
         void GoToEnd(LatticePoint point)
         {
-            var otherWayPoint = pts.Find(p => !shortestPath.Contains(p) && (Vector2.Distance(point, p) <= 10f));
-            var latticePoint = (otherWayPoint == default ? end : otherWayPoint);
+            var otherWayPoint = pts.Find(p => !shortestPath.Contains(p) && (Vector2.Distance(point, p) <= 10f) && p != end && p == FindShortestPath(point, end)?.FirstOrDefault());
+            var latticePoint = (otherWayPoint == default && GetReachableLatticePointsNeighbourOf(point).Contains(end) ? end : otherWayPoint);
             if (!shortestPath.Contains(latticePoint))
                 shortestPath.Add(latticePoint);
 
             var child = otherWayPoint == default ? new List<LatticePoint>() : GetDepthFromPoint(otherWayPoint).Convert(p => p.LatticePoint);
             if (otherWayPoint != default && child.Contains(end))
             {
-                foreach (var childSolution in FindShortestPath(otherWayPoint, end, child))
+                foreach (var childSolution in FindShortestPath(otherWayPoint, end, child) ?? new List<LatticePoint>())
                 {
                     if (!childSolution.Equals(otherWayPoint))
                         shortestPath.Add(childSolution);
@@ -566,12 +568,17 @@ public partial class MazeExplorer
         }
         int nbSwipes = 0;
         LatticePoint lpPrevious = lpList[0];
+        Vector2Int lastDirection = Vector2Int.zero;
         foreach(var lp in lpList)
         {
             int dX = Mathf.Abs(lp.Vector2Int.x - lpPrevious.Vector2Int.x);
             int dY = Mathf.Abs(lp.Vector2Int.y - lpPrevious.Vector2Int.y);
-            if (dX > 10 || dY > 10)
-                nbSwipes += (dX != 0 ? dY % dX : dY % 1);
+            Vector2Int direction = new Vector2Int(Math.Sign(lp.Vector2Int.x - lpPrevious.Vector2Int.x), Math.Sign(lp.Vector2Int.y - lpPrevious.Vector2Int.y));
+            if ((dX > 0 || dY > 0) && direction != lastDirection)
+            {
+                ++nbSwipes;
+                lastDirection = direction;
+            }
             lpPrevious = lp;
             
         }
@@ -641,7 +648,7 @@ public partial class MazeExplorer
         foreach (var path in pathList)
         {
             // Count the min swipe number
-            int minCount = CountNbSwipes(path.visitedPoints);
+            int minCount = CountNbSwipes(new List<LatticePoint>(path.visitedPoints) { endPoint });
 
             // Add to pathSwipeNumbers
             swipeNumbers.Add(minCount);
@@ -789,7 +796,7 @@ public partial class MazeExplorer
     public bool ExistsAWay(Vector2Int c1, Vector2Int c2)
     {
         var wallIndex = new KeyValuePair<int, int>(Mathf.Min(c1.x, c2.x), Mathf.Min(c1.y, c2.y));
-        return _temporarlyDisableTunnels || !_lattice.walls.ContainsKey(new LatticePoint(wallIndex.Key, wallIndex.Value)) ? false : _lattice.walls[new LatticePoint(wallIndex.Key, wallIndex.Value)][c1.x == c2.x ? 3 : 2];
+        return _temporarlyDisableWalls || !_lattice.walls.ContainsKey(new LatticePoint(wallIndex.Key, wallIndex.Value)) ? false : _lattice.walls[new LatticePoint(wallIndex.Key, wallIndex.Value)][c1.x == c2.x ? 3 : 2];
     }
 
     public Dictionary<LatticePoint, int> GetDistinctAreasIds()
@@ -851,16 +858,16 @@ public partial class MazeExplorer
             {
                 if (areaIds.All(c => c.Value != area))
                 {
-                    areaIds.Add(pt, area);
+                    areaIds.TryAdd(pt, area);
                     ++areaId;
                     if (areaIsReachableOnCross.Any(c => c.Vector2Int == pt.DiagVector2Int))
                     {
-                        areaIds.Add(new LatticePoint(pt.DiagVector2Int), area);
+                        areaIds.TryAdd(new LatticePoint(pt.DiagVector2Int), area);
                     }
 				}
                 else
                 {
-                    areaIds.Add(pt, areaIds[areaIds.First(d => d.Value == area).Key]);
+                    areaIds.TryAdd(pt, areaIds[areaIds.First(d => d.Value == area).Key]);
                 }
             }
         }
@@ -976,7 +983,7 @@ public partial class MazeExplorer
 
     public LatticePoint GetReachableNeighbourLatticePointAtAngle(LatticePoint point, float angle, float maxAngleDeviation)
     {
-        List<LatticePoint> alignedPoints = GetReachableLatticePointsNeighbourOf(point).FindAll(p => Mathf.DeltaAngle((Mathf.Atan2(p.Vector2Int.y - point.Vector2Int.y, p.Vector2Int.x - point.Vector2Int.x) * Mathf.Rad2Deg) - angle, angle) <= maxAngleDeviation);
+        List<LatticePoint> alignedPoints = GetReachableLatticePointsNeighbourOf(point).FindAll(p => Mathf.Abs(Mathf.DeltaAngle(Mathf.Atan2(p.Vector2Int.y - point.Vector2Int.y, p.Vector2Int.x - point.Vector2Int.x) * Mathf.Rad2Deg, angle)) <= maxAngleDeviation);
         if (alignedPoints.Count <= 0)
         {
             return null;
@@ -984,7 +991,7 @@ public partial class MazeExplorer
         var closestAngle = float.MaxValue;
         return alignedPoints.OrderByDescending(p => closestAngle).LastOrDefault(p =>
         {
-            float angleDist = Mathf.DeltaAngle(Mathf.Atan2(p.Vector2Int.y - point.Vector2Int.y, p.Vector2Int.x - point.Vector2Int.x) * Mathf.Rad2Deg, angle);
+            float angleDist = Mathf.Abs(Mathf.DeltaAngle(Mathf.Atan2(p.Vector2Int.y - point.Vector2Int.y, p.Vector2Int.x - point.Vector2Int.x) * Mathf.Rad2Deg, angle));
             if (angleDist == 0)
             {
                 closestAngle = angleDist;

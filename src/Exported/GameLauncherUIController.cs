@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
@@ -10,7 +12,7 @@ public class GameLauncherUIController : MonoBehaviour
 	{
 		get
 		{
-			return default(MazePackIDEnum);
+			return this._config.MazePackID;
 		}
 	}
 
@@ -18,7 +20,7 @@ public class GameLauncherUIController : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return this._config.ParentBlock;
 		}
 	}
 
@@ -26,9 +28,14 @@ public class GameLauncherUIController : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return this._launchButton;
 		}
 	}
+
+	/// The packs that this launcher opens, by their distance from it (its own at 0).
+	public Dictionary<MazePackIDEnum, int> TransitiveMazePackID { get; } = new Dictionary<MazePackIDEnum, int>();
+
+	public event EventHandler OnClickEvent;
 
 	public int Level { get; private set; }
 
@@ -38,47 +45,112 @@ public class GameLauncherUIController : MonoBehaviour
 
 	public bool IsStared { get; private set; }
 
+	/// The launcher of a pack: its saved completion, unlocked when the player's progress has opened it.
+	public void Setup(MazePackSO item)
+	{
+		this._config = new GameLauncherConfig(item.ID, (this._config != null) ? this._config.ParentBlock : null);
+		this.TransitiveMazePackID[item.ID] = 0;
+		this._launchButton.onClick.AddListener(delegate
+		{
+			this.OnClickEvent?.Invoke(this, EventArgs.Empty);
+		});
+		GameLauncherCompletion completion = SaveState.gameLauncherCompletions.Find((GameLauncherCompletion e) => e.ID == item.ID) ?? new GameLauncherCompletion(item.ID, 0, 1, 0);
+		this.Setup(this.IsOpened(), completion);
+	}
+
 	public void Setup(bool isUnlocked, GameLauncherCompletion completion)
 	{
+		this.IsStared = completion.IsStarred;
+		this.Setup(isUnlocked, completion.MazePackIndex, completion.Level, completion.GaugeValue);
 	}
 
 	private void Setup(bool isUnlocked, int currentMazePackIndex, int level, int gaugeValue)
 	{
+		this.IsUnlocked = isUnlocked;
+		this.CurrentMazePackIndex = currentMazePackIndex;
+		this.Level = level;
+		this._gaugeController.Setup(gaugeValue, ScriptableObjectsManager.GameConfig.GetGaugeSize(level));
+		this.RefreshView();
+	}
+
+	/// Saved, enabled for all, or the first pack of a size that the progress has opened.
+	private bool IsOpened()
+	{
+		MazePackLibrarySO catalog = GameManager.Instance.LevelsCatalog;
+		MazeSizeEnum size = catalog.GetMazePack(this.MazePackID).Mode;
+		return GameManager.Instance.gameplaySettings.enableAllMazePack || SaveState.gameLauncherCompletions.Exists((GameLauncherCompletion e) => e.ID == this.MazePackID) || (CurrencyManager.Instance().Unlocks.Contains(size) && catalog.MazePacks.Find((MazePackSO e) => e.Mode == size).ID == this.MazePackID);
+	}
+
+	public void UpdateActivability()
+	{
+		this.IsUnlocked = this.IsOpened();
+		this.RefreshView();
 	}
 
 	private void RefreshView()
 	{
+		SpriteLibrarySO sprites = ScriptableObjectsManager.SpriteLibrary;
+		MazePackSO pack = GameManager.Instance.LevelsCatalog.GetMazePack(this.MazePackID);
+		int gaugeSize = ScriptableObjectsManager.GameConfig.GetGaugeSize(this.Level);
+		this._previewImage.sprite = (this.IsUnlocked ? sprites.GetMazeSprite(pack.Shape, pack.Mode) : sprites.Lock);
+		this._levelImage.sprite = sprites.GetLevelSprite(this.Level);
+		this._levelTxt.text = this.Level.ToString();
+		this._starImage.gameObject.SetActive(this.IsStared);
+		if (this.IsUnlocked)
+		{
+			this._gaugeController.Setup(this._gaugeController.Value, gaugeSize);
+			return;
+		}
+		this._gaugeController.SetupDisabled(gaugeSize);
 	}
 
 	public IEnumerator DoAnimateLevelUp(int nextMazePackIndex)
 	{
-		return default(IEnumerator);
+		GameLauncherCompletion levelUp = new GameLauncherCompletion(this.MazePackID, this.CurrentMazePackIndex, this.Level, this._gaugeController.Value).GetLevelUpCopy(nextMazePackIndex);
+		yield return this._gaugeController.DoAnimateLevelUp(ScriptableObjectsManager.GameConfig.GetGaugeSize(levelUp.Level), 1f);
+		this.Setup(this.IsUnlocked, levelUp);
+		this.ShowTextAnim();
+		this.Bump();
 	}
 
 	public IEnumerator DoAnimateIncreaseGauge(int nextMazePackIndex, int offset)
 	{
-		return default(IEnumerator);
+		this.CurrentMazePackIndex = nextMazePackIndex;
+		this._gaugeController.Setup(this._gaugeController.Value + offset, this._gaugeController.Size);
+		this._gaugeController.AnimateIncreaseGauge(offset, 1f);
+		yield return new WaitForSeconds(1.1f);
 	}
 
 	public void UpdateCurrentMazePackIndex(int nextMazePackIndex)
 	{
+		this.CurrentMazePackIndex = nextMazePackIndex;
 	}
 
 	public void AnimateUnlock()
 	{
+		this.IsUnlocked = true;
+		this.RefreshView();
+		this._gaugeController.AnimateEnabled(true, 0.3f);
+		this.Bump();
 	}
 
 	public int GetNbWinLeftToLevelUp()
 	{
-		return default(int);
+		return this._gaugeController.Size - this._gaugeController.Value;
 	}
 
 	public void Bump()
 	{
+		base.transform.DOKill(true);
+		base.transform.localScale = Vector3.one;
+		base.transform.DOShakeScale(0.4f, 0.15f, 4, 0f, true);
 	}
 
 	public void ShowTextAnim()
 	{
+		this._levelTxt.transform.DOKill(true);
+		this._levelTxt.transform.localScale = Vector3.zero;
+		this._levelTxt.transform.DOScale(1f, 0.4f).SetEase(Ease.OutBack);
 	}
 
 	[SerializeField]

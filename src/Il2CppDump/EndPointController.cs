@@ -27,7 +27,7 @@ public class EndPointController : MonoBehaviour
 	[SerializeField]
 	private Ease _lightIntensityAnimationEasing;
 
-	private TileController _baseTile;
+	private TileEmitter _baseTile;
 
 	private MaterialPropertyBlock _materialPropertyBlock;
 
@@ -37,7 +37,7 @@ public class EndPointController : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return this._baseTile?.LatticePoint;
 		}
 	}
 
@@ -47,13 +47,20 @@ public class EndPointController : MonoBehaviour
 	{
 	}
 
-	public void Setup(TileController baseTile, bool isLocked)
+	public void Setup(TileEmitter baseTile, bool isLocked)
 	{
+		this._baseTile = baseTile;
+		this.IsLocked = isLocked;
+		base.transform.localPosition = new Vector3(baseTile.LatticePoint.Position.x, baseTile.LatticePoint.Position.y, 0f);
+		this._lightOnWall.intensity = isLocked ? this._minLightIntensity : LIGHTONWALL_INTENSITY;
+		base.StartCoroutine(this.DoAnimatePop(1.8f));
 	}
 
 	public IEnumerator DoAnimatePop(float delay = 1.8f)
 	{
-		return null;
+		base.transform.localScale = Vector3.zero;
+		yield return new WaitForSeconds(delay);
+		yield return base.transform.DOScale(Vector3.one, 0.4f).SetEase(Ease.OutBack).WaitForCompletion();
 	}
 
 	public IEnumerator DoWaitAnimationHeroHasReachedEndPoint()
@@ -63,7 +70,12 @@ public class EndPointController : MonoBehaviour
 
 	public IEnumerator DoAnimateUnlock(float delay = 0.8f, float duration = 2f)
 	{
-		return null;
+		this.IsLocked = false;
+		yield return new WaitForSeconds(delay);
+		yield return DOTween.To(() => this._lightOnWall.intensity, delegate(float x)
+		{
+			this._lightOnWall.intensity = x;
+		}, LIGHTONWALL_INTENSITY, duration).WaitForCompletion();
 	}
 
 	public void ApplyRenderingPreset(RenderingPresetSO preset)

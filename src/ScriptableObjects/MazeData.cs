@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class MazeData {
@@ -27,16 +28,120 @@ public class MazeData {
     [HideInInspector, SerializeField]
     private List<TunnelData> _tunnels;
 
-    public string ID { get; }
-    public RenderingPresetIDEnum RenderingPresetID { get; }
-    public LatticePoint StartPoint { get; }
-    public LatticePoint EndPoint { get; }
-    public int NbSecondToComplete { get; }
-    public int NbTileToComplete { get; }
-    public int NbSwipeToComplete { get; }
-    public List<CollectibleData> Collectibles { get; }
-    public List<EnnemyData> Ennemies { get; }
-    public LatticeData Lattice { get; }
-    public List<BrokenWallData> BrokenWalls { get; }
-    public List<TunnelData> Tunnels { get; }
+    public string ID => _id;
+    public RenderingPresetIDEnum RenderingPresetID => _renderingPresetID;
+    public LatticePoint StartPoint => _startPoint;
+    public LatticePoint EndPoint => _endPoint;
+    public int NbSecondToComplete => _nbSecondToComplete;
+    public int NbTileToComplete => _nbTileToComplete;
+    public int NbSwipeToComplete => _nbSwipeToComplete;
+    public List<CollectibleData> Collectibles => _collectibles;
+    public List<EnnemyData> Ennemies => _ennemies;
+    public LatticeData Lattice => _lattice;
+    public List<BrokenWallData> BrokenWalls => _brokenWalls;
+    public List<TunnelData> Tunnels => _tunnels;
+
+    /// <summary>The maze's points (a pack's grid without its deleted cells).</summary>
+    public List<LatticePoint> latticePointMatrixFlat { get; }
+    public MazeExplorer Explorer { get; }
+    /// <summary>The number of swipes along the solution.</summary>
+    public int par { get; }
+
+    public enum RouteTypeEnum { None, Cheap, NonCheat }
+    public RouteTypeEnum RouteType { get; private set; }
+    /// <summary>The points of the solution marked as the route to show, from the start.</summary>
+    public List<LatticePoint> Route { get; private set; } = new List<LatticePoint>();
+
+    private const LatticeTypeEnum GENERATED_LATTICE_TYPE = LatticeTypeEnum.Square;
+    private readonly List<LatticePoint> _solution;
+
+    public MazeData(string id, LatticeBuilder lattice, List<Vector2Byte> deletedCells, List<BrokenWallData> brokenWalls,
+        List<TunnelData> tunnels, LatticePoint startPoint, LatticePoint endPoint,
+        List<CollectibleFlyingData> collectibles, List<EnnemyFlyingData> ennemies,
+        int nbTileToComplete, int nbSecondToComplete, int renderingPresetID)
+    {
+        _id = id;
+        _lattice = new LatticeData(lattice.Width, lattice.Height);
+        latticePointMatrixFlat = lattice.Points.FindAll(p => !deletedCells.Exists(c => c.x == p.x && c.y == p.y));
+        _brokenWalls = brokenWalls;
+        _tunnels = tunnels;
+        _startPoint = startPoint;
+        _endPoint = endPoint;
+        _collectibles = collectibles.ConvertAll(c => c.Data);
+        _ennemies = ennemies.ConvertAll(e => e.Data);
+        _nbTileToComplete = nbTileToComplete;
+        _nbSecondToComplete = nbSecondToComplete;
+        _renderingPresetID = (RenderingPresetIDEnum)renderingPresetID;
+    }
+
+    /// <summary>A generated maze: its lattice with the ways open, its points (each with its tile), start and end.</summary>
+    public MazeData(string id, LatticeData lattice, List<LatticePoint> points, LatticePoint startPoint, LatticePoint endPoint)
+    {
+        _id = id;
+        _lattice = lattice;
+        latticePointMatrixFlat = points;
+        _startPoint = startPoint;
+        _endPoint = endPoint;
+        _collectibles = new List<CollectibleData>();
+        _ennemies = new List<EnnemyData>();
+        _brokenWalls = new List<BrokenWallData>();
+        _tunnels = new List<TunnelData>();
+        Explorer = new MazeExplorer(lattice, _brokenWalls, _tunnels);
+        _solution = new List<LatticePoint> { startPoint };
+        _solution.AddRange(Explorer.FindShortestPath(startPoint, endPoint).ConvertAll(PointOf));
+        par = Explorer.CountNbSwipes(_solution);
+        _nbSwipeToComplete = par;
+        _nbTileToComplete = _solution.Count - 1;
+        var settings = ScriptableObjectsManager.Settings;
+        _nbSecondToComplete = Mathf.CeilToInt(_nbTileToComplete * settings.OneTileMoveInSeconds * settings.MarginTimeLimitFactor);
+    }
+
+    public LatticePoint GetStartPoint() => _startPoint;
+
+    public LatticePoint GetEndPoint() => _endPoint;
+
+    /// <summary>The shortest way from the start to the end, start included.</summary>
+    public List<LatticePoint> GetSolution() => _solution;
+
+    public LatticePoint GetLatticePointByGivenAngle(LatticePoint from, float angle)
+    {
+        float maxDeviation = ScriptableObjectsManager.Settings.GetNeighbourMaxAngleDeviation(GENERATED_LATTICE_TYPE);
+        LatticePoint neighbour = Explorer.GetReachableNeighbourLatticePointAtAngle(from, angle, maxDeviation);
+        return neighbour == null ? null : PointOf(neighbour);
+    }
+
+    public LatticePoint GetRandomCollectiblePoint() => GetRandomPointForTile(TileEmitter.TILE_NAME_COLLECTIBLE);
+
+    /// <summary>Puts a tile on a free path point off the solution, a dead end when there is one, so that it blocks no way.</summary>
+    public LatticePoint GetRandomPointForTile(string tileName)
+    {
+        List<LatticePoint> free = latticePointMatrixFlat.FindAll(p => p.tile.name == TileEmitter.TILE_NAME_PATH && !_solution.Contains(p));
+        List<LatticePoint> deadEnds = free.FindAll(p => _lattice.walls[p].Count(open => open) == 1);
+        List<LatticePoint> candidates = deadEnds.Count > 0 ? deadEnds : free;
+        if (candidates.Count == 0)
+            return null;
+        LatticePoint point = candidates[Random.Range(0, candidates.Count)];
+        point.tile.name = tileName;
+        return point;
+    }
+
+    /// <summary>How many points of the solution a cheap hint shows.</summary>
+    public int GetRandomCheapRouteNumber()
+    {
+        return Random.Range(1, Mathf.Min(ScriptableObjectsManager.Settings.HintNbPointsToDisplay, _solution.Count) + 1);
+    }
+
+    public void ResetRouteTypesForSolutionCoordinateList(int cheapRouteNumber)
+    {
+        RouteType = RouteTypeEnum.Cheap;
+        Route = _solution.GetRange(0, Mathf.Min(cheapRouteNumber, _solution.Count));
+    }
+
+    public void ApplySolutionCoordinateListNonCheatRoute()
+    {
+        RouteType = RouteTypeEnum.NonCheat;
+        Route = new List<LatticePoint>(_solution);
+    }
+
+    private LatticePoint PointOf(LatticePoint p) => latticePointMatrixFlat.Find(q => q.Equals(p));
 }

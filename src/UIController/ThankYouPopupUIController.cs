@@ -12,6 +12,7 @@ public class ThankYouPopupUIController : BasePopupUIController
     public void Show()
     {
         Open();
+        StartCoroutine(CloseLater());
     }
 
     private IEnumerator CloseLater()

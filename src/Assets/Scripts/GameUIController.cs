@@ -66,8 +66,8 @@ public class GameUIController : MonoBehaviour
         // to fix a bug with the timer on menu scene... idk
         if (_pausePopupUIController.IsOpen == false)
         {
-            _timerPanelUIController.transform.trLocalScale(new Vector3(.7f, .7f, 1f), Duration.UI_DURATION_ANIMATION_MEDIUM, Ease.UIScaleBackEaseOut, gameObject);
-            _timerPanelUIController.transform.DOLocalRotate(new Vector3(0f, 0f, -30f), Duration.UI_DURATION_ANIMATION_MEDIUM).SetEase(Ease.UIMoveEaseInOut).SetLoops(-1, LoopType.Yoyo).SetDelay(1f).SetLink(gameObject);
+            _timerPanelUIController.transform.trLocalScale(new Vector3(.7f, .7f, 1f), Duration.UI_DURATION_ANIMATION_MEDIUM, Ease.OutBack, gameObject);
+            _timerPanelUIController.transform.DOLocalRotate(new Vector3(0f, 0f, -30f), Duration.UI_DURATION_ANIMATION_MEDIUM).SetEase(Ease.InOutSine).SetLoops(-1, LoopType.Yoyo).SetDelay(1f).SetLink(gameObject);
         }
 
         if (!App.Instance.DataManager.GetBoolProgression(Keys.TUTORIAL_COMPLETE, false))
@@ -92,6 +92,64 @@ public class GameUIController : MonoBehaviour
     void OnDestroy()
     {
         // Don't use DOTween.DOTween.Clear(true) because the ts cleanmanager manually kill tween
+        if (App.Instance.AdsManager != null)
+            App.Instance.AdsManager.OnRewardFullyWatched -= AdController_OnRewardFullyWatched;
+    }
+
+    public void Hide()
+    {
+        gameObject.SetActive(false);
+    }
+
+    /// <summary>Shows the UI set for the maze being played (again on a restart): counters, timer, input.</summary>
+    public void Setup()
+    {
+        gameObject.SetActive(true);
+        if (_pausePopupUIController.IsOpen)
+            _pausePopupUIController.Close();
+        Setup(_gameController.MazeController.TimerDuration, _gameController.MazeController.NbMovesToGenerate);
+        if (_hasTimer)
+            _timerPanelUIController.StartTimer();
+    }
+
+    public bool CheckIsReadyToAcceptInput()
+    {
+        return _pausePopupUIController.IsOpen == false && _hintPopupUIController.IsOpen == false;
+    }
+
+    /// <summary>Runs the timer down; true when it has just reached 0.</summary>
+    public bool TryDecreaseTimer(float timeOffset)
+    {
+        return _hasTimer && _timerPanelUIController.IsStarted && _timerPanelUIController.TryDecreaseTimer(timeOffset);
+    }
+
+    /// <summary>The win: kept in the game session, counted in the statistics, then the end-of-game screen.</summary>
+    public void ShowEndGameSuccessMessage()
+    {
+        StopListeningToUserInput();
+        int nbTiles = _gameController.MazeController.NbExploredTiles;
+        SaveState.gameSession?.AddNewUncommittedWin(nbTiles);
+        SaveState.Save();
+        GameController_OnHasSavedNewUncommittedWin();
+        FindObjectOfType<StatisticsController>().RecordGameResult(true, nbTiles);
+        FindObjectOfType<EndOfGameCanvasUIController>().ShowEndOfGameWin();
+    }
+
+    /// <summary>The game is lost: counted in the statistics, then the end-of-game screen.</summary>
+    public void ShowEndGameOverMessage(GameOverEnum gameOver)
+    {
+        HandleInputGameIsOver(gameOver);
+        FindObjectOfType<StatisticsController>().RecordGameResult(false, _gameController.MazeController.NbExploredTiles);
+        FindObjectOfType<EndOfGameCanvasUIController>().ShowEndOfGameLost();
+    }
+
+    void StopSwipeTutorial()
+    {
+        _isSwipeTutorial = false;
+        Time.timeScale = 1f;
+        _swipeTutorialAnimator.enabled = false;
+        _swipeTutorialPanel.SetActive(false);
+        _swipeCounterPanelUIController.transform.DOKill();
     }
 
     public void SetupAsSwipeTutorial()
@@ -186,6 +244,9 @@ public class GameUIController : MonoBehaviour
                         if (delta.sqrMagnitude < _sqrDiagonal * 0.005)
                             return;
 
+                        if (_isSwipeTutorial)
+                            StopSwipeTutorial();
+
                         float angle = Vector2.SignedAngle(Vector2.up, delta);
 
                         Vector2 tileDirection = _gameController.GetTileDirection(angle);
@@ -265,7 +326,9 @@ public class GameUIController : MonoBehaviour
         _gameController.MazeController.PrepareNextMazeGeneration();
 
         OnCloseHintPopupButtonClick();
-        App.Instance.AdsManager.PlayRewardVideoWithUnityAds(AdController_OnRewardFullyWatched);
+        App.Instance.AdsManager.OnRewardFullyWatched -= AdController_OnRewardFullyWatched;
+        App.Instance.AdsManager.OnRewardFullyWatched += AdController_OnRewardFullyWatched;
+        App.Instance.AdsManager.ShowRewardVideo();
 
         Helps.GameActionTrackCta(Helps.GameCta.solution_seen, str1: LevelConfigManager.GetChapter(App.Instance.GameManager.CurrentPack).ToString(), value1: App.Instance.GameManager.CurrentLevel);
     }
@@ -358,7 +421,7 @@ public class GameUIController : MonoBehaviour
     public void GameController_OnHeroHasReachedEndPoint()
     {
         if (_hasTimer == true)
-            _timerPanelUIController.TimerController.StopTimer();
+            _timerPanelUIController.StopTimer();
     }
 
     public void GameController_OnHasSavedNewUncommittedWin()

@@ -9,8 +9,18 @@ public class GlobalSceneUIController : MonoBehaviour
 	public WarningUIController       WarningUIController;
 	public ThankYouPopupUIController ThankYouPopupUIController;
 	public SpecialOfferPopupUIController SpecialOfferPopupUIController;
+	public MessagePopupUIController MessagePopup;
+	public MainPageUIController MainPageUIController;
+
+	public static GlobalSceneUIController instance;
 
 	private void Awake()
 	{
+		instance = this;
+	}
+
+	public MainPageStarsUIController GetMainPageStarsUIComponent()
+	{
+		return MainPageUIController.StarsUIComponent;
 	}
 }

@@ -52,7 +52,7 @@ public class LevelPanelUIController : MonoBehaviour
 	/// </summary>
 	public void Setup(MazeSizeEnum size)
 	{
-		var current = Array.IndexOf(_levelsRectTrans, size == MazeSizeEnum.S
+		var current = currentIndex = Array.IndexOf(_levelsRectTrans, size == MazeSizeEnum.S
 			? _levelS : size == MazeSizeEnum.M
 			? _levelM : size == MazeSizeEnum.L
 				? _levelL : _levelXL);
@@ -76,7 +76,7 @@ public class LevelPanelUIController : MonoBehaviour
 
 		JalvoliaLog.Info($"current index {currentIndex} index {index}");
 
-		if (index == currentIndex || !CurrencyManager.Instance().Unlocks.Contains((MazeSizeEnum)currentIndex)) return false;
+		if (index == currentIndex || !CurrencyManager.Instance().Unlocks.Contains((MazeSizeEnum)index)) return false;
 
 		// Close current size
 		var toggler = _levelsRectTrans[currentIndex].GetComponent<ToggleButtonController>();

@@ -14,7 +14,7 @@ public class MazeIdViewer : MonoBehaviour
 	private IEnumerator ShowMazeId()
 	{
 		// Wait for maze generation
-		yield return new WaitUntil(() => GameManagerController.Instance().AttemptNb == 0);
+		yield return new WaitUntil(() => GameManager.Instance.AttemptNb == 0);
 
 
 		var text = "?? " + MazeInfo.CurrentInfo.Difficulty + " ??";

@@ -18,6 +18,9 @@ public class ShopPopupUIController : BasePopupUIController
 
     public override void Open()
     {
+        HasBoughtNoAds = SaveState.UserData.HasPurchasedInApp_NoAds;
+        HasBoughtUnlock = SaveState.UserData.HasPurchasedInApp_UnlockAll;
+        UpdatePrices();
         InitButtons();
         base.Open();
     }
@@ -82,7 +85,7 @@ public class ShopPopupUIController : BasePopupUIController
     #region UIActions
     private void UpdatePrices()
     {
-        var c = ProductsManager.GetCatalog();
+        var c = Purchaser.GetCatalog();
 
         var noAds = c.allProducts.Find(p => p.id == Const.NoAds);
         _noAdsPrice.text = noAds.metadata.localizedPriceString;
@@ -92,18 +95,18 @@ public class ShopPopupUIController : BasePopupUIController
         _unlockPrice.text = unlock.metadata.localizedPriceString;
         _noAdsAndUnlockPrice.text = unlock.metadata.localizedPriceString;
 
-        TormeraManager.instance.FetchProductsAysnc((isOk) =>
+        Purchaser.Instance.FetchProductsAysnc((isOk) =>
         {
             if (isOk)
             {
-                TormeraManager.productsLoaded = true;
+                Purchaser.productsLoaded = true;
                 return;
             }
             else
             {
-                UIManager.instance.MessagePopup.ShowPopup("Error", "Item Cannot Purchase\nplease Login to Purchase item", 2);
+                GlobalSceneUIController.instance.MessagePopup.ShowPopup("Error", "Item Cannot Purchase\nplease Login to Purchase item", 2);
                 Close();
-                UIManager.instance.MainPageUIController.OpenMainPanel();
+                GlobalSceneUIController.instance.MainPageUIController.OpenMainPanel();
             }
 
         });
@@ -111,30 +114,30 @@ public class ShopPopupUIController : BasePopupUIController
 
     public void OnNoAdsClick()
     {
-        TormeraManager.instance.BuyProduct(Const.NoAds);
+        Purchaser.Instance.PurchaseProduct(Const.NoAds);
     }
 
     public void OnUnlockClick()
     {
-        TormeraManager.instance.BuyProduct(Const.UnlockAll);
+        Purchaser.Instance.PurchaseProduct(Const.UnlockAll);
     }
 
     public void OnNoAdsAndHintClick()
     {
-        TormeraManager.instance.BuyProduct(Const.NoAds);
+        Purchaser.Instance.PurchaseProduct(Const.NoAds);
     }
 
     public void OnNoAdsAndUnlockClick()
     {
-        TormeraManager.instance.BuyNoAdsAndUnlockAllt();
+        Purchaser.Instance.PurchaseProduct(Purchaser.ID_NO_ADS_UNLOCK);
     }
 
     public void OnRestorePurchasesClick()
     {
         if (Application.platform == RuntimePlatform.Android)
-            TormeraManager.instance.RestorePurchases();
+            Purchaser.Instance.RestorePurchases();
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
-            TormeraManager.instance.RestorePurchasesForAppleDevice();
+            Purchaser.Instance.RestorePurchases();
 
     }
 

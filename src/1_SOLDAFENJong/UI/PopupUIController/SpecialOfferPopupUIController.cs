@@ -6,6 +6,7 @@ public class SpecialOfferPopupUIController : BasePopupUIController
     public void Show()
     {
         Open();
+        StartCoroutine(CloseLater());
     }
 
     private IEnumerator CloseLater()

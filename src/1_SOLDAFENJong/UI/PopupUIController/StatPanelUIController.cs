@@ -24,7 +24,7 @@ public class StatPanelUIController : MonoBehaviour
 
     public void UpdatePanel(int nbPoint, int nbStar)
     {
-        var stars = UIManager.instance.GetMainPageStarsUIComponent();
+        var stars = GlobalSceneUIController.instance.GetMainPageStarsUIComponent();
         DOTween.Kill(stars.NbStarText);
 
         stars.NbStarText.text = nbStar.ToString();
@@ -57,12 +57,12 @@ public class StatPanelUIController : MonoBehaviour
 
     public void AnimateStarUp()
     {
-        var stats = UIManager.instance.GetMainPageStarsUIComponent();
+        var stats = GlobalSceneUIController.instance.GetMainPageStarsUIComponent();
         DOTween.Kill(stats.NbStarText);
         stats.OnUpdatedNbStar();
 
-        _nbStarText.text = PreferenceManager.LocalInfo.NbStar.ToString();
-        _nbStar = PreferenceManager.LocalInfo.NbStar;
+        _nbStarText.text = SaveState.GameCompletion.NbStar.ToString();
+        _nbStar = SaveState.GameCompletion.NbStar;
 
         FadeInFadeOut(_starImg);
     }
@@ -71,12 +71,12 @@ public class StatPanelUIController : MonoBehaviour
     {
         DOTween.Kill(_nbPointText);
 
-        _nbPointText.text = PreferenceManager.LocalInfo.NbPoint.ToString();
-        for (int i = 0; i < PreferenceManager.LocalInfo.NbPoint - _nbPoint; i++)
+        _nbPointText.text = SaveState.GameCompletion.NbPoint.ToString();
+        for (int i = 0; i < SaveState.GameCompletion.NbPoint - _nbPoint; i++)
         {
             SeManager.Play(SeID.CottonKanpFes3, 0.5f, 0.1f * i);
         }
-        _nbPoint = PreferenceManager.LocalInfo.NbPoint;
+        _nbPoint = SaveState.GameCompletion.NbPoint;
 
         FadeInFadeOut(_pointImg);
     }

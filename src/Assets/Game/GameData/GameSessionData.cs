@@ -37,6 +37,15 @@ public class GameSessionData
 	public int LastNbUncommittedTile =>
 		_nbUncommittedTiles?.LastOrDefault() ?? 0;
 
+	public GameSessionData(MazePackIDEnum mazePackID, int mazePackIndex, int launcherLevel, int nbWinLeftToLevelUp)
+	{
+		_mazePackID = mazePackID;
+		_mazePackIndex = mazePackIndex;
+		_launcherLevel = launcherLevel;
+		_nbWinLeftToLevelUp = nbWinLeftToLevelUp;
+		_nbUncommittedTiles = new List<int>();
+	}
+
 	public void AddNewUncommittedWin(int nbTiles)
 	{
 		if (_nbUncommittedTiles.LastOrDefault() == nbTiles)

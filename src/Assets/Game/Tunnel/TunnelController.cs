@@ -11,8 +11,9 @@ public class TunnelController : MonoBehaviour
 	[SerializeField]
 	private MeshRenderer _meshRenderer03;
 	
-	private TileController _baseTile;
+	private TileEmitter _baseTile;
 	private Transform _mainTransform;
+	private LatticePoint _exitPoint;
 	public LatticePoint LatticePoint => _baseTile?.LatticePoint;
 	
 	void Awake()
@@ -20,11 +21,45 @@ public class TunnelController : MonoBehaviour
 		_mainTransform = transform;
 	}
 	
-	public void Setup(TileController tile)
+	public void Setup(TileEmitter tile)
 	{
 		_baseTile = tile;
 		RefreshView();
 		AnimatePop();
+	}
+	
+	public void Setup(LatticePoint entrance, LatticePoint exit)
+	{
+		_exitPoint = exit;
+		gameObject.SetActive(true);
+		_mainTransform.localPosition = new Vector3(entrance.Position.x, entrance.Position.y, 0f);
+		entrance.tile.Show();
+		exit.tile.Show();
+		Setup(entrance.tile);
+	}
+	
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+	
+	public LatticePoint GetEntrancePoint()
+	{
+		return LatticePoint;
+	}
+	
+	/// <summary>The hero has reached the entrance: the tunnel carries it to the exit.</summary>
+	public void ActivateTunnel()
+	{
+		FindObjectOfType<CharacterHeroController>().Teleport(_exitPoint);
+	}
+	
+	/// <summary>The hero pushes from the entrance: the tunnel carries it to the exit, from where it goes on at that angle.</summary>
+	public void MoveHeroFromEntranceTunnel(float angle)
+	{
+		CharacterHeroController hero = FindObjectOfType<CharacterHeroController>();
+		hero.Teleport(_exitPoint);
+		hero.MoveHero(angle);
 	}
 	
 	void RefreshView()

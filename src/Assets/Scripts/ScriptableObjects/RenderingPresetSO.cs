@@ -27,4 +27,9 @@ public class RenderingPresetSO : ScriptableObject
 	
 	[Header ("EndPoint")]
     public Color EndPoint_MatColor;
+
+	[Header ("Object Tint")]
+	public Color objectTintColorPPPID;
+
+	public Color objectDarkModeTintColorPPPID;
 }

@@ -81,7 +81,7 @@ public partial class GameController : MonoBehaviour
 			item.Setup (entranceLatticePoint, exitLatticePoint);
 			ApplyObstacleIndicatorOnTunnelExitEntrance (entranceLatticePoint, exitLatticePoint, _currentMaze);
 		}
-		_mazeController.GetEndPoint ().tileEmitter.Show ();
+		_mazeController.GetEndPoint ().tile.Show ();
 		_gameView.ZoomOut (0.5f);
 		_gameView.ZoomIn (1.5f);
 		LogUtil.I ("Game started!");
@@ -105,6 +105,7 @@ public partial class GameController : MonoBehaviour
 		if (args.reachedPoint.Equals (_currentMaze.GetEndPoint ())) {
 			if (!HasCollectibles ()) {
 				LogUtil.I ("Winner! to play again, run it tricky style");
+				_gameUI.GameController_OnHeroHasReachedEndPoint ();
 				StartCoroutine (DoHeroHasReachedEndPoint ());
 			}
 		} else if (args.reachedPoint.tile.name.Equals (TileEmitter.TILE_NAME_TUNNEL_ENTRANCE)) {
@@ -256,7 +257,7 @@ public partial class GameController : MonoBehaviour
 			CheckIsReadyToAcceptInput () &&
 			!GameLogic.CheckStopTimerFlag ()) {
 			_currentMaze.ApplySolutionCoordinateListNonCheatRoute ();
-			_mazeController.GetEndPoint ().tileEmitter.SetMaterial ("FinalScreenMaterial", Color.cyan);
+			_mazeController.GetEndPoint ().tile.SetMaterial ("FinalScreenMaterial", Color.cyan);
 			_gameView.ZoomInOnPoint (_mazeController.GetEndPoint (), null, 0.2f, 0.4f, 0.2f, 2.0f);
 		}
 	}

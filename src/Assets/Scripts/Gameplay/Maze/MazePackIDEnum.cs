@@ -1,6 +1,7 @@
 public enum MazePackIDEnum
 { 
 	Undefined = 0,
+	Tutorial = 1,
 	
 	Sq_S_0  = 10,
 		Sq_S_0A = 1000,

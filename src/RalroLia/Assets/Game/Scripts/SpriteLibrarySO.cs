@@ -24,23 +24,23 @@ public class SpriteLibrarySO : ScriptableObject
     public Sprite GetMazeSprite(MazeShapeEnum shape, MazeSizeEnum size)
     {
         int index = (int)size;
-        if (index < 0 || index >= (int)MazeSizeEnum.XLarge)
+        if (index < 0 || index > (int)MazeSizeEnum.XL)
             return null;
 
         Sprite[] sprites;
 
         switch (shape)
         {
-            case MazeShapeEnum.Triangle:
+            case MazeShapeEnum.Tr:
                 sprites = TriangleMazeSprites;
                 break;
-            case MazeShapeEnum.Square:
+            case MazeShapeEnum.Sq:
                 sprites = SquareMazeSprites;
                 break;
-            case MazeShapeEnum.Hexagon:
+            case MazeShapeEnum.He:
                 sprites = HexagonMazeSprites;
                 break;
-            case MazeShapeEnum.Circular:
+            case MazeShapeEnum.Ci:
                 sprites = CircularMazeSprites;
                 break;
             default:

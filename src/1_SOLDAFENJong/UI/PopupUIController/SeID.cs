@@ -1,0 +1,5 @@
+/// The sound effects, named as their clips.
+public enum SeID
+{
+    CottonKanpFes3
+}

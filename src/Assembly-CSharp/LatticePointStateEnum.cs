@@ -1,0 +1,6 @@
+public enum LatticePointStateEnum
+{
+    Unexplored,
+    Next,
+    Explored
+}

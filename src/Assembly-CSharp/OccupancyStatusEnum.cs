@@ -1,0 +1,5 @@
+public enum OccupancyStatusEnum
+{
+    WITHOUT_CHARACTER,
+    WITH_CHARACTER
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>The game scene's picto notification panel.</summary>
+public class PictoNotificationPanelUIController : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// A block of launchers in the catalog.
+public class CatalogBlockUIController : MonoBehaviour
+{
+}

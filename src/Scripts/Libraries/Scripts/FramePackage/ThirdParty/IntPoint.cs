@@ -1,0 +1,7 @@
+namespace ClipperLib
+{
+    // A point of integer coordinates, as IntersectNode holds it.
+    public struct IntPoint
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for DeAudio's clip holder (DG.DeAudio): a serialized clip with its volume, pitch and loop.
+using System;
+using UnityEngine;
+
+namespace DG.DeAudio
+{
+    [Serializable]
+    public partial class DeAudioClipData
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool loop;
+    }
+}

@@ -1,0 +1,164 @@
+// Stand-in for Google Mobile Ads (GoogleMobileAds.Api): no network; ads load at once and a shown ad opens and closes at once.
+using System;
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Api
+{
+    public partial class InitializationStatus { }
+
+    public static partial class MobileAds
+    {
+        static RequestConfiguration requestConfiguration;
+
+        /// <summary>Calls back at once.</summary>
+        public static void Initialize(Action<InitializationStatus> initCompleteAction) =>
+            initCompleteAction?.Invoke(new InitializationStatus());
+
+        public static void SetRequestConfiguration(RequestConfiguration configuration) => requestConfiguration = configuration;
+    }
+
+    public enum TagForChildDirectedTreatment { Unspecified = -1, False = 0, True = 1 }
+
+    public partial class RequestConfiguration
+    {
+        public TagForChildDirectedTreatment? TagForChildDirectedTreatment { get; set; }
+        public List<string> TestDeviceIds { get; set; } = new List<string>();
+    }
+
+    public partial class AdRequest
+    {
+        public partial class Builder
+        {
+            public AdRequest Build() => new AdRequest();
+        }
+    }
+
+    public partial class LoadAdError
+    {
+        readonly string message;
+
+        public LoadAdError(string message) => this.message = message;
+
+        public string GetMessage() => message;
+    }
+
+    public partial class AdFailedToLoadEventArgs : EventArgs
+    {
+        public LoadAdError LoadAdError { get; set; }
+    }
+
+    public partial class Reward : EventArgs
+    {
+        public string Type { get; set; }
+        public double Amount { get; set; }
+    }
+
+    public partial class InterstitialAd
+    {
+        readonly string adUnitId;
+        bool loaded;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public bool IsLoaded() => loaded;
+
+        /// <summary>A loaded ad opens and is closed at once; it must be loaded again.</summary>
+        public void Show()
+        {
+            if (!loaded) return;
+            loaded = false;
+            OnAdOpening?.Invoke(this, EventArgs.Empty);
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Destroy() => loaded = false;
+    }
+
+    public partial class RewardedAd
+    {
+        readonly string adUnitId;
+        bool loaded;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<Reward> OnUserEarnedReward;
+        public event EventHandler<EventArgs> OnAdClosed;
+
+        public RewardedAd(string adUnitId) => this.adUnitId = adUnitId;
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public bool IsLoaded() => loaded;
+
+        /// <summary>A loaded ad opens, is watched to the end (its reward is earned) and closes at once.</summary>
+        public void Show()
+        {
+            if (!loaded) return;
+            loaded = false;
+            OnAdOpening?.Invoke(this, EventArgs.Empty);
+            OnUserEarnedReward?.Invoke(this, new Reward { Type = "Reward", Amount = 1 });
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Destroy() => loaded = false;
+    }
+
+    public partial class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize(320, 50);
+
+        public AdSize(int width, int height)
+        {
+            Width = width;
+            Height = height;
+        }
+
+        public int Width { get; }
+        public int Height { get; }
+    }
+
+    public enum AdPosition { Top, Bottom }
+
+    public partial class BannerView
+    {
+        readonly string adUnitId;
+        readonly AdSize size;
+        readonly AdPosition position;
+        bool loaded, visible = true;
+
+        public BannerView(string adUnitId, AdSize size, AdPosition position)
+        {
+            this.adUnitId = adUnitId;
+            this.size = size;
+            this.position = position;
+        }
+
+        /// <summary>The banner is on screen: loaded, not hidden, not destroyed.</summary>
+        public bool IsShown => loaded && visible;
+
+        public void LoadAd(AdRequest request) => loaded = true;
+
+        public void Show() => visible = true;
+
+        public void Hide() => visible = false;
+
+        public void Destroy() => loaded = false;
+    }
+}
