@@ -112,10 +112,12 @@ public class MazeData {
 
     public LatticePoint GetRandomCollectiblePoint() => GetRandomPointForTile(TileEmitter.TILE_NAME_COLLECTIBLE);
 
-    /// <summary>Puts a tile on a free path point off the solution, a dead end when there is one, so that it blocks no way.</summary>
+    /// <summary>Puts a tile on a free path point off the solution (a dead end when there is one, so that it blocks no way), else on the solution.</summary>
     public LatticePoint GetRandomPointForTile(string tileName)
     {
         List<LatticePoint> free = latticePointMatrixFlat.FindAll(p => p.tile.name == TileEmitter.TILE_NAME_PATH && !_solution.Contains(p));
+        if (free.Count == 0)
+            free = latticePointMatrixFlat.FindAll(p => p.tile.name == TileEmitter.TILE_NAME_PATH && p != _startPoint && p != _endPoint);
         List<LatticePoint> deadEnds = free.FindAll(p => _lattice.walls[p].Count(open => open) == 1);
         List<LatticePoint> candidates = deadEnds.Count > 0 ? deadEnds : free;
         if (candidates.Count == 0)

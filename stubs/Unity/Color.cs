@@ -68,7 +68,9 @@ namespace UnityEngine
 
     public static partial class Random
     {
-        static readonly System.Random _rng = new System.Random();
+        static System.Random _rng = new System.Random();
+        /// <summary>A fresh world draws the same numbers each time (PlayerLoop.Reset).</summary>
+        internal static void Restart() => _rng = new System.Random(0);
         public static float value => (float)_rng.NextDouble();
         /// <summary>An int in [min, max) (min when max &lt;= min).</summary>
         public static int Range(int min, int max) => max <= min ? min : _rng.Next(min, max);

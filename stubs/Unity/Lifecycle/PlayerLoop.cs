@@ -18,6 +18,7 @@ namespace UnityEngine
             SceneManager.Clear();
             _fed = Input._touches = new Touch[0];
             Time.Clear();
+            Random.Restart();
             DG.Tweening.DOTween.KillAll();
             Directory.CreateDirectory(persistentDataPath);
             Application.persistentDataPath = persistentDataPath;
