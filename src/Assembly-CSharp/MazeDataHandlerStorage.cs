@@ -1,4 +1,4 @@
-/// <summary>Shared helpers for maze data assets; MazeLightSO imports it statically and calls nothing from it.</summary>
+/// <summary>The maze data assets' shared storage; MazeLightSO imports it statically and calls nothing from it.</summary>
 public static class MazeDataHandlerStorage
 {
 }

@@ -53,7 +53,8 @@ namespace GoogleMobileAds.Api
         public double Amount { get; set; }
     }
 
-    public partial class InterstitialAd
+    /// <summary>What the interstitial and the rewarded ad share: each loads at once and must be loaded again once shown.</summary>
+    public abstract partial class FullScreenAd
     {
         readonly string adUnitId;
         bool loaded;
@@ -62,9 +63,8 @@ namespace GoogleMobileAds.Api
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdClosed;
-        public event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
+        protected FullScreenAd(string adUnitId) => this.adUnitId = adUnitId;
 
         public void LoadAd(AdRequest request)
         {
@@ -74,50 +74,35 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() => loaded;
 
-        /// <summary>A loaded ad opens and is closed at once; it must be loaded again.</summary>
+        /// <summary>A loaded ad opens, is watched to its end and closes at once.</summary>
         public void Show()
         {
             if (!loaded) return;
             loaded = false;
             OnAdOpening?.Invoke(this, EventArgs.Empty);
+            Watched();
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        protected virtual void Watched() { }
 
         public void Destroy() => loaded = false;
     }
 
-    public partial class RewardedAd
+    public partial class InterstitialAd : FullScreenAd
     {
-        readonly string adUnitId;
-        bool loaded;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public event EventHandler<EventArgs> OnAdOpening;
+        public InterstitialAd(string adUnitId) : base(adUnitId) { }
+    }
+
+    public partial class RewardedAd : FullScreenAd
+    {
         public event EventHandler<Reward> OnUserEarnedReward;
-        public event EventHandler<EventArgs> OnAdClosed;
 
-        public RewardedAd(string adUnitId) => this.adUnitId = adUnitId;
+        public RewardedAd(string adUnitId) : base(adUnitId) { }
 
-        public void LoadAd(AdRequest request)
-        {
-            loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
-        }
-
-        public bool IsLoaded() => loaded;
-
-        /// <summary>A loaded ad opens, is watched to the end (its reward is earned) and closes at once.</summary>
-        public void Show()
-        {
-            if (!loaded) return;
-            loaded = false;
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
-            OnUserEarnedReward?.Invoke(this, new Reward { Type = "Reward", Amount = 1 });
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void Destroy() => loaded = false;
+        protected override void Watched() => OnUserEarnedReward?.Invoke(this, new Reward { Type = "Reward", Amount = 1 });
     }
 
     public partial class AdSize
