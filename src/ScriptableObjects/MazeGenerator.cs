@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Makes perfect mazes (one way between any two points) by recursive backtracking.</summary>
+/// <summary>Makes perfect mazes (one way between any two points) by growing a tree from random points of it:
+/// many short dead ends, where the tiles stand without blocking a way.</summary>
 public static class MazeGenerator
 {
     private static readonly int[] StepX = { -1, 0, 1, 0 };
@@ -17,13 +18,13 @@ public static class MazeGenerator
                 points.Add(new LatticePoint(10 * i, 10 * j));
 
         var visited = new bool[size * size];
-        var stack = new Stack<int>();
-        stack.Push(0);
+        var growing = new List<int> { 0 };
         visited[0] = true;
         var unvisited = new List<int>(4);
-        while (stack.Count > 0)
+        while (growing.Count > 0)
         {
-            int current = stack.Peek();
+            int index = Random.Range(0, growing.Count);
+            int current = growing[index];
             int x = current % size, y = current / size;
             unvisited.Clear();
             for (int k = 0; k < 4; k++)
@@ -34,13 +35,13 @@ public static class MazeGenerator
             }
             if (unvisited.Count == 0)
             {
-                stack.Pop();
+                growing.RemoveAt(index);
                 continue;
             }
             int next = unvisited[Random.Range(0, unvisited.Count)];
             visited[next] = true;
             lattice.OpenWay(points[current], points[next]);
-            stack.Push(next);
+            growing.Add(next);
         }
 
         foreach (var point in points)
