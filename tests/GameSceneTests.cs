@@ -27,25 +27,23 @@ public class GameSceneTests : IDisposable
     private T UIField<T>(string name) => SceneObject.Get<T>(UI, name);
     private bool SuccessOrGameOverShown => UnityEngine.Object.FindObjectOfType<EndOfGameCanvasUIController>().GetComponent<CanvasGroup>().interactable;
 
-    /// Lays the game scene (again until the maze suits the test) and steps until the game has started.
+    /// Lays the game scene and steps until the game has started on a maze that suits the test
+    /// (a fresh world draws the same maze each time).
     private void StartGame(bool tutorialDone = true, int timer = 0, Func<bool> suits = null)
     {
-        for (int attempt = 0; attempt < 30; attempt++)
-        {
-            PlayerLoop.Reset(_dataPath);
-            GameAssets.Load();
-            SaveState.LoadFromXML();
-            if (tutorialDone)
-                App.Instance.DataManager.SetBoolProgression(Keys.TUTORIAL_COMPLETE, true);
-            CatalogScene.LayGameManager().NbSecondToCompleteCurrentPack = timer;
-            _game = GameScene.Lay();
-            Assert.True(PlayerLoop.RunUntil(() => Hero.CurrentLatticePoint != null, 5f));
-            PlayerLoop.Run(0.1f);
-            bool allPlaced = UnityEngine.Object.FindObjectsOfType<CollectibleController>().Length == 4 && UnityEngine.Object.FindObjectsOfType<TunnelController>().Length == 2;
-            if (allPlaced && !IsTunnel(Next(Start, OpenFromStart)) && (suits == null || suits()))
-                return;
-        }
-        throw new InvalidOperationException("no suitable maze");
+        PlayerLoop.Reset(_dataPath);
+        GameAssets.Load();
+        SaveState.LoadFromXML();
+        if (tutorialDone)
+            App.Instance.DataManager.SetBoolProgression(Keys.TUTORIAL_COMPLETE, true);
+        CatalogScene.LayGameManager().NbSecondToCompleteCurrentPack = timer;
+        _game = GameScene.Lay();
+        Assert.True(PlayerLoop.RunUntil(() => Hero.CurrentLatticePoint != null, 5f));
+        PlayerLoop.Run(0.1f);
+        Assert.Equal(4, UnityEngine.Object.FindObjectsOfType<CollectibleController>().Length);
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<TunnelController>().Length);
+        Assert.False(IsTunnel(Next(Start, OpenFromStart)));
+        Assert.True(suits == null || suits());
     }
 
     private static Vector2 Dir(LatticePoint from, LatticePoint to) => (to.Position - from.Position).normalized;
