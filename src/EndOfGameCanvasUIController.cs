@@ -9,6 +9,7 @@ using UnityEngine.UI;
 public class EndOfGameCanvasUIController : MonoBehaviour
 {
     private CanvasGroup _canvasGroup;
+    private bool _hasWon;
 
     [SerializeField] private Image _gradientImage;
     [SerializeField] private Transform _maskHoleTransform;
@@ -44,11 +45,12 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         _restartButton.onClick.AddListener(OnRestartButtonClick);
     }
 
-    /// The next maze of the pack, in the same session.
+    /// The next maze of the pack after a win, in the same session; the same maze again after a loss.
     private void OnNextButtonClick()
     {
         GameManager manager = GameManager.Instance;
-        SaveState.currentMazePackIndex = manager.LevelsCatalog.CalculateNextMazePackIndex(manager.CurrentPack, SaveState.currentMazePackIndex);
+        if (_hasWon)
+            SaveState.currentMazePackIndex = manager.LevelsCatalog.CalculateNextMazePackIndex(manager.CurrentPack, SaveState.currentMazePackIndex);
         manager.NbSecondToCompleteCurrentPack = manager.LevelsCatalog.GetMazePack(manager.CurrentPack).GetMazeSO(SaveState.currentMazePackIndex).NbSecondToComplete;
         manager.AttemptNb = 0;
         StartCoroutine(DoReloadGame());
@@ -466,6 +468,7 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
     public void ShowEndOfGameWin()
     {
+        _hasWon = true;
         _progressImageMat.SetColor("_Color1",
             ColorItf.HexStringToColor("#" + UnityEngine.Random.ColorHSV().ToHexStringRGBA()));
         _canvasGroup = GetComponent<CanvasGroup>();
@@ -478,6 +481,7 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
     public void ShowEndOfGameLost()
     {
+        _hasWon = false;
         _progressImageMat.SetColor("_Color1",
             ColorItf.HexStringToColor("#" + UnityEngine.Random.ColorHSV().ToHexStringRGBA()));
         _canvasGroup = GetComponent<CanvasGroup>();

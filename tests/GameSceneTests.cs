@@ -269,6 +269,7 @@ public class GameSceneTests : IDisposable
         Swipe(OpenFromStart);
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Hero.IsMoving());
+        Assert.True(SceneObject.Get<Button>(UIField<PausePopupUIController>("_pausePopupUIController"), "_resumeButton").interactable);
 
         StartGame(tutorialDone: false);
         Assert.Equal(1f, Time.timeScale);

@@ -98,7 +98,7 @@ public class GameLauncherUIController : MonoBehaviour
 		this._starImage.gameObject.SetActive(this.IsStared);
 		if (this.IsUnlocked)
 		{
-			this._gaugeController.Setup(this._gaugeController.Value, gaugeSize);
+			this._gaugeController.Setup(this._gaugeController.IsEnabled ? this._gaugeController.Value : 0, gaugeSize);
 			return;
 		}
 		this._gaugeController.SetupDisabled(gaugeSize);

@@ -1,5 +1,5 @@
 /// What the catalog shows when it is reached.
 public enum MenuStartState
 {
-    SHOW_MAIN_MENU
+	SHOW_MAIN_MENU
 }

@@ -92,8 +92,7 @@ public class GameUIController : MonoBehaviour
     void OnDestroy()
     {
         // Don't use DOTween.DOTween.Clear(true) because the ts cleanmanager manually kill tween
-        if (App.Instance.AdsManager != null)
-            App.Instance.AdsManager.OnRewardFullyWatched -= AdController_OnRewardFullyWatched;
+        App.Instance.AdsManager.OnRewardFullyWatched -= AdController_OnRewardFullyWatched;
     }
 
     public void Hide()
@@ -150,6 +149,7 @@ public class GameUIController : MonoBehaviour
         _swipeTutorialAnimator.enabled = false;
         _swipeTutorialPanel.SetActive(false);
         _swipeCounterPanelUIController.transform.DOKill();
+        _pausePopupUIController.EnableResumeButton();
     }
 
     public void SetupAsSwipeTutorial()
@@ -357,6 +357,7 @@ public class GameUIController : MonoBehaviour
 
     void UpdateNbHintIndicator()
     {
+        _nbHintText.text = SaveState.UserData.NbHint.ToString();
     }
 
     #endregion

@@ -2,12 +2,12 @@ using UnityEngine;
 
 namespace TinyMess
 {
-    /// The game's log.
-    public static class JalvoliaLog
-    {
-        public static void Info(string message)
-        {
-            Debug.Log(message);
-        }
-    }
+	/// The game's log.
+	public static class JalvoliaLog
+	{
+		public static void Info(string message)
+		{
+			Debug.Log(message);
+		}
+	}
 }

@@ -1,8 +1,8 @@
-/// The gauge size of a launcher at each maze size (GameConfigSO's gauge sizes per level).
+/// The maze sizes (MazeSizeEnum's values) as the constants that the gauge switches on.
 public static class MazeSizeInfo
 {
-    public const int S = 3;
-    public const int M = 4;
-    public const int L = 5;
-    public const int XL = 6;
+	public const int S = (int)MazeSizeEnum.S;
+	public const int M = (int)MazeSizeEnum.M;
+	public const int L = (int)MazeSizeEnum.L;
+	public const int XL = (int)MazeSizeEnum.XL;
 }

@@ -1,10 +1,10 @@
 /// Asks for the catalog page of a maze size.
 public class MessageSizeSwitchRequest
 {
-    public MazeSizeEnum Size { get; }
+	public MazeSizeEnum Size { get; }
 
-    public MessageSizeSwitchRequest(MazeSizeEnum size)
-    {
-        Size = size;
-    }
+	public MessageSizeSwitchRequest(MazeSizeEnum size)
+	{
+		Size = size;
+	}
 }

@@ -1,9 +1,9 @@
 /// The rate invite: rating the game stops the invites.
 public class ReviewPopupUIController : BasePopupUIController
 {
-    public void OnRateClick()
-    {
-        AdOrInviteRooter.SetGameToRated();
-        Close();
-    }
+	public void OnRateClick()
+	{
+		AdOrInviteRooter.SetGameToRated();
+		Close();
+	}
 }

@@ -77,6 +77,7 @@ public partial class GameController
 	public void RestartLevel ()
 	{
 		StopAllCoroutines ();
+		_gameView.OnGameOverCinematicCompletedEvent -= _gameView_OnGameOverCinematicCompletedEvent;
 		_isGameOver = false;
 		_moveHeroInputReceivedWhileMoving = false;
 		_mazeController.HideWay ();

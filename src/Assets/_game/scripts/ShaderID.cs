@@ -3,17 +3,17 @@ using UnityEngine;
 /// <summary>The shader properties the game sets.</summary>
 public static class ShaderID
 {
-    public class Property
-    {
-        public Property(string name)
-        {
-            Name = name;
-            ID = Shader.PropertyToID(name);
-        }
+	public class Property
+	{
+		public Property(string name)
+		{
+			Name = name;
+			ID = Shader.PropertyToID(name);
+		}
 
-        public string Name { get; }
-        public int ID { get; }
-    }
+		public string Name { get; }
+		public int ID { get; }
+	}
 
-    public static readonly Property GAME_ObjectDayNightColorHelper = new Property("_ObjectDayNightColorHelper");
+	public static readonly Property GAME_ObjectDayNightColorHelper = new Property("_ObjectDayNightColorHelper");
 }
