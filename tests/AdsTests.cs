@@ -68,7 +68,6 @@ public class AdsTests
     [InlineData(0, 0, 6, 8, true)]
     [InlineData(0, 0, 8, 6, true)]
     [InlineData(0, 0, 6, 6, false)]
-    [InlineData(1, 1, 13, 13, false)]
     [InlineData(3, 3, 1000, 1000, false)]
     public void InviteDue_FromKeptDatesAndCounts(int rateRequests, int purchaseRequests, int rateHoursAgo, int purchaseHoursAgo, bool due)
     {

@@ -68,7 +68,7 @@ public class ProgressTests : IDisposable
     {
         Assert.True(StartGame());
         SaveState.UserData.OffsetHint(-2);
-        SaveState.Save();
+        SaveState.currentMazePack = MazePackIDEnum.Sq_M_0;
 
         PlayerLoop.Reset(_dataPath);
         GameAssets.Load();
@@ -76,6 +76,7 @@ public class ProgressTests : IDisposable
 
         Assert.False(SaveState.IsFirstPlay);
         Assert.Equal(3, SaveState.UserData.NbHint);
+        Assert.Equal(MazePackIDEnum.Sq_M_0, SaveState.currentMazePack);
     }
 
     [Fact]

@@ -103,6 +103,7 @@ public class SaveState : MonoBehaviour
 
     public static void Save()
     {
+        GameCompletion = new GameCompletion(gameLauncherCompletions, GameCompletion.NbTile);
         SavedState state = new SavedState
         {
             UserData = UserData,

@@ -8,13 +8,11 @@ namespace GoogleMobileAds.Api
 
     public static partial class MobileAds
     {
-        static RequestConfiguration requestConfiguration;
-
         /// <summary>Calls back at once.</summary>
         public static void Initialize(Action<InitializationStatus> initCompleteAction) =>
             initCompleteAction?.Invoke(new InitializationStatus());
 
-        public static void SetRequestConfiguration(RequestConfiguration configuration) => requestConfiguration = configuration;
+        public static void SetRequestConfiguration(RequestConfiguration configuration) { }
     }
 
     public enum TagForChildDirectedTreatment { Unspecified = -1, False = 0, True = 1 }
@@ -56,7 +54,6 @@ namespace GoogleMobileAds.Api
     /// <summary>What the interstitial and the rewarded ad share: each loads at once and must be loaded again once shown.</summary>
     public abstract partial class FullScreenAd
     {
-        readonly string adUnitId;
         bool loaded;
 
         public event EventHandler<EventArgs> OnAdLoaded;
@@ -64,7 +61,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdClosed;
 
-        protected FullScreenAd(string adUnitId) => this.adUnitId = adUnitId;
+        protected FullScreenAd(string adUnitId) { }
 
         public void LoadAd(AdRequest request)
         {
@@ -107,33 +104,16 @@ namespace GoogleMobileAds.Api
 
     public partial class AdSize
     {
-        public static readonly AdSize Banner = new AdSize(320, 50);
-
-        public AdSize(int width, int height)
-        {
-            Width = width;
-            Height = height;
-        }
-
-        public int Width { get; }
-        public int Height { get; }
+        public static readonly AdSize Banner = new AdSize();
     }
 
     public enum AdPosition { Top, Bottom }
 
     public partial class BannerView
     {
-        readonly string adUnitId;
-        readonly AdSize size;
-        readonly AdPosition position;
         bool loaded, visible = true;
 
-        public BannerView(string adUnitId, AdSize size, AdPosition position)
-        {
-            this.adUnitId = adUnitId;
-            this.size = size;
-            this.position = position;
-        }
+        public BannerView(string adUnitId, AdSize size, AdPosition position) { }
 
         /// <summary>The banner is on screen: loaded, not hidden, not destroyed.</summary>
         public bool IsShown => loaded && visible;
