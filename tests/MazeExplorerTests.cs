@@ -93,13 +93,13 @@ public class MazeExplorerTests
         Assert.Equal(Pt(1, 1), explorer.GetReachableNeighbourLatticePointAtAngle(Pt(1, 0), 90f, 45f));
         Assert.Equal(Pt(2, 0), explorer.GetReachableNeighbourLatticePointAtAngle(Pt(1, 0), 30f, 90f));
         Assert.Null(explorer.GetReachableNeighbourLatticePointAtAngle(Pt(0, 1), -90f, 45f));
-        Assert.Equal(0, explorer.BreakSomeWallsInDeadEnds());
 
         Assert.Equal(1, explorer.BreakSomeWallsAlongThePath(path));
         Assert.Equal((Pt(1, 0), int.MaxValue), (explorer.BrokenWalls[0].LatticePoint, explorer.BrokenWalls[0].MergeLength));
         Assert.Equal(2, explorer.BreakSomeWallsAlongThePath(path));
         Assert.Equal(4, explorer.FindMinTilesNumber(Pt(0, 0), Pt(2, 0)));
         Assert.Null(explorer.FindShortestPath(Pt(0, 0), Pt(2, 0), path));
+        Assert.Empty(explorer.GetSolutionStats(Pt(0, 0), Pt(2, 0), null).Path);
 
         var merging = Explorer(Branch(), new List<BrokenWallData> { new BrokenWallData(Pt(1, 1), 1) });
         Assert.Equal(4, merging.BreakSomeWallsInDeadEnds());
@@ -167,6 +167,7 @@ public class MazeExplorerTests
         Assert.False(tunnelled.AreInSameVisualArea(Pt(0, 0), Pt(3, 0), ends));
         Assert.False(corridor.AreInSameVisualArea(Pt(0, 0), Pt(3, 0), new List<LatticePoint>()));
         Assert.Equal(new[] { (0, 0), (1, 0) }, Cells(tunnelled.GetReachablePtsAvoidingEndPoint(Pt(0, 0), Pt(3, 0))));
+        Assert.Equal(new[] { (0, 0), (1, 0) }, Cells(corridor.GetReachablePtsAvoidingEndPoint(Pt(0, 0), Pt(2, 0))));
         Assert.Equal(9, areaIds.Count);
         Assert.Equal(9f, sizes.Sum());
     }

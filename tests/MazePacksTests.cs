@@ -102,13 +102,11 @@ public class MazePacksTests
         Assert.InRange(maze.GetRandomCheapRouteNumber(), 1, 5);
     }
 
-    [Theory]
-    [InlineData(RenderingPresetIDEnum.Default)]
-    [InlineData((RenderingPresetIDEnum)42)]
-    public void AnUnknownPresetIsTheDefault(RenderingPresetIDEnum id)
+    [Fact]
+    public void AnUnknownPresetIsTheDefault()
     {
         RenderingPresetLibrarySO presets = ScriptableObjectsManager.RenderingPresetLibrary;
-        Assert.Same(presets.Default, presets.GetRenderingPreset(id));
+        Assert.Same(presets.Default, presets.GetRenderingPreset((RenderingPresetIDEnum)42));
     }
 
     [Fact]

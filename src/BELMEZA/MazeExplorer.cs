@@ -180,7 +180,7 @@ public partial class MazeExplorer
             var ld = GetReachableLatticePointsNeighbourOf(p);
             foreach (var neighbourPt in ld)
             {
-                if (!ld.Contains(end) && visited[neighbourPt.Vector2Int.x / 10, neighbourPt.Vector2Int.y / 10])
+                if (neighbourPt == end || visited[neighbourPt.Vector2Int.x / 10, neighbourPt.Vector2Int.y / 10])
                     continue;
 
                 RecursivelyVisitFrom(neighbourPt);
@@ -462,7 +462,13 @@ public partial class MazeExplorer
                     mustCrossLatticePoint = default;
                 }
             }
-            shortestPath.AddRange(mustCrossLatticePoint == default ? FindShortestPath(shortestPath[^1], start, depthLatticePoints.Convert(p => p.LatticePoint)) : FindShortestPath(shortestPath[^1], mustCrossLatticePoint.LatticePoint));
+            var nextSteps = mustCrossLatticePoint == default ? FindShortestPath(shortestPath[^1], start, depthLatticePoints.Convert(p => p.LatticePoint)) : FindShortestPath(shortestPath[^1], mustCrossLatticePoint.LatticePoint);
+            if (nextSteps == null)
+            {
+                EnableTunnels();
+                return new();
+            }
+            shortestPath.AddRange(nextSteps);
         }
         shortestPath.Reverse();
         EnableWalls();
