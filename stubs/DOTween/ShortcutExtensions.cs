@@ -13,9 +13,6 @@ namespace DG.Tweening
         public static Tweener DOScale(this Transform target, float endValue, float duration) =>
             target.DOScale(new Vector3(endValue, endValue, endValue), duration);
 
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration) =>
-            new Tweener(duration, () => { Vector3 s = target.localPosition; return p => target.localPosition = s + (endValue - s) * p; }, target);
-
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
             new Tweener(duration, () =>
             {

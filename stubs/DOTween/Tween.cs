@@ -19,7 +19,7 @@ namespace DG.Tweening
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
         internal bool unscaled, active = true, playing = true, started, complete, nested;
-        internal Action onStart, onUpdate, onComplete, onKill;
+        internal Action onStart, onUpdate, onComplete;
 
         internal float FullDuration => delay + (loops < 0 ? float.PositiveInfinity : duration * Math.Max(loops, 1));
 
@@ -71,7 +71,6 @@ namespace DG.Tweening
         {
             if (!active) return;
             active = false;
-            onKill?.Invoke();
         }
     }
 
@@ -220,7 +219,6 @@ namespace DG.Tweening
 
         public static bool IsActive(this Tween t) => t != null && t.active;
 
-        public static bool IsPlaying(this Tween t) => t != null && t.active && t.playing && !t.complete;
 
         public static CustomYieldInstruction WaitForCompletion(this Tween t) => new TweenWaitForCompletion(t);
     }
@@ -245,7 +243,6 @@ namespace DG.Tweening
         /// <summary>True: the tween runs on unscaled time.</summary>
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.unscaled = isIndependentUpdate; return t; }
 
-        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
 
         public static T OnStart<T>(this T t, Action action) where T : Tween { t.onStart = action; return t; }
 
@@ -253,6 +250,5 @@ namespace DG.Tweening
 
         public static T OnComplete<T>(this T t, Action action) where T : Tween { t.onComplete = action; return t; }
 
-        public static T OnKill<T>(this T t, Action action) where T : Tween { t.onKill = action; return t; }
     }
 }

@@ -4,13 +4,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>Parameters kept by name; a trigger reads as a set bool.</summary>
+    /// <summary>Parameters kept by name.</summary>
     public sealed partial class Animator : Behaviour
     {
         readonly Dictionary<string, bool> _bools = new Dictionary<string, bool>();
         public void SetBool(string name, bool value) => _bools[name] = value;
-        public bool GetBool(string name) => _bools.TryGetValue(name, out var v) && v;
-        public void SetTrigger(string name) => _bools[name] = true;
     }
 
     public sealed partial class AudioClip : Object { }

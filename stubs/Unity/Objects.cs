@@ -32,7 +32,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)World.Instantiate(original, parent);
         /// <summary>Destroyed at the end of the current frame (outside a frame: of the next one).</summary>
         public static void Destroy(Object obj) => World.Destroy(obj);
-        public static void DestroyImmediate(Object obj) => World.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target) => World.Keep(target);
         /// <summary>Components on active objects of the scene.</summary>
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();

@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         internal static double _time, _unscaled;
         public static float time => (float)_time;
-        public static float unscaledTime => (float)_unscaled;
         public static float realtimeSinceStartup => (float)_unscaled;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }

@@ -46,6 +46,5 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue);
         public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
         public static bool HasKey(string key) => _values.ContainsKey(key);
-        public static void DeleteKey(string key) { _values.Remove(key); Save(); }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's rendering objects (UnityEngine): Shader ids, Material, MaterialPropertyBlock, Mesh, MeshFilter,
-// Renderer, MeshRenderer, Sprite, Texture2D, Light, Camera, ParticleSystem. They hold their data; nothing is drawn.
+// Renderer, MeshRenderer, Sprite, Light, Camera, ParticleSystem. They hold their data; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,14 +53,6 @@ namespace UnityEngine
         public void SetColor(string n, Color c) => _p.SetColor(n, c);
         public Color GetColor(int id) => _p.GetColor(id);
         public Color GetColor(string n) => _p.GetColor(n);
-    }
-
-    public sealed partial class Texture2D : Object
-    {
-        Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public int width { get; }
-        public int height { get; }
     }
 
     public sealed partial class Sprite : Object { }

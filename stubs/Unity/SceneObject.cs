@@ -22,10 +22,6 @@ namespace UnityEngine
         public static T Lay<T>(string name, Transform parent = null, params (string field, object value)[] fields) where T : Component =>
             (T)Lay(typeof(T), name, parent, fields, new List<Component>(), false);
 
-        /// <summary>Laid as Lay does, but kept out of the scene as a prefab asset: no lifecycle until instantiated.</summary>
-        public static T LayPrefab<T>(string name, params (string field, object value)[] fields) where T : Component =>
-            (T)Lay(typeof(T), name, null, fields, new List<Component>(), true);
-
         static GameObject NewObject(string name, Transform parent)
         {
             var go = new GameObject(name) { _activeSelf = false };

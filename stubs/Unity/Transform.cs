@@ -17,7 +17,6 @@ namespace UnityEngine
         internal Vector3 LossyScale => _parent is null ? _ls : Vector3.Scale(_parent.LossyScale, _ls);
 
         public Vector3 localPosition { get => _lp; set => _lp = value; }
-        public Quaternion localRotation { get => _lr; set => _lr = value; }
         public Vector3 localScale { get => _ls; set => _ls = value; }
         public Vector3 localEulerAngles { get => _lr.eulerAngles; set => _lr = Quaternion.Euler(value); }
         public Vector3 position { get => TransformPoint(Vector3.zero); set => _lp = _parent is null ? value : _parent.InverseTransformPoint(value); }
