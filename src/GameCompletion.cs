@@ -39,21 +39,13 @@ public class GameCompletion
 		NbTile = nbTile;
 		InitializeStarsAndRanks();
 	}
-	/// The catalog page (MazeSizeEnum) of a pack, as MazePackSO.Mode reads it from its name (Sq_M_0 -> M; the tutorial on S); -1 for none.
-	private static int GetPageIndex(MazePackIDEnum id)
-	{
-		string[] parts = id.ToString().Split('_');
-		if (id == MazePackIDEnum.Tutorial)
-			return (int)MazeSizeEnum.S;
-		return parts.Length > 1 && Enum.TryParse(parts[1], out MazeSizeEnum size) ? (int)size : -1;
-	}
 	private void InitializeStarsAndRanks()
 	{
 		Ranks = new int[4];
 		NbStars = new int[4];
 		foreach (GameLauncherCompletion launcher in _unlockedLaunchers)
 		{
-			int page = GetPageIndex(launcher.ID);
+			int page = (int)MazePackSO.ModeOf(launcher.ID);
 			if (page < 0)
 				continue;
 			Ranks[page] += launcher.Level - 1;
@@ -149,7 +141,7 @@ public class GameCompletion
 	}
 	private static void AddToPage(int[] counts, MazePackIDEnum id)
 	{
-		int page = GetPageIndex(id);
+		int page = (int)MazePackSO.ModeOf(id);
 		if (page >= 0)
 			counts[page]++;
 	}
