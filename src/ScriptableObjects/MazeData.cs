@@ -145,5 +145,6 @@ public class MazeData {
         Route = new List<LatticePoint>(_solution);
     }
 
-    private LatticePoint PointOf(LatticePoint p) => latticePointMatrixFlat.Find(q => q.Equals(p));
+    /// <summary>The maze's own point object at the same place as a point of its explorer.</summary>
+    public LatticePoint PointOf(LatticePoint p) => latticePointMatrixFlat.Find(q => q.Equals(p));
 }

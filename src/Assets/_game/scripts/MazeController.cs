@@ -76,11 +76,11 @@ public class MazeController : MonoBehaviour
 			}
 			if (nearest == null)
 				break;
-			path.AddRange(nearest.ConvertAll(PointOf));
+			path.AddRange(nearest.ConvertAll(MazeToSolve.PointOf));
 			from = path[path.Count - 1];
 			targets.Remove(from);
 		}
-		path.AddRange(explorer.FindShortestPath(from, GetEndPoint()).ConvertAll(PointOf));
+		path.AddRange(explorer.FindShortestPath(from, GetEndPoint()).ConvertAll(MazeToSolve.PointOf));
 		HintPath = path;
 	}
 
@@ -133,10 +133,5 @@ public class MazeController : MonoBehaviour
 		int i = Mathf.Clamp(Mathf.RoundToInt(screenPosition.x / Screen.width * (width - 1)), 0, width - 1);
 		int j = Mathf.Clamp(Mathf.RoundToInt((1f - screenPosition.y / Screen.height) * (height - 1)), 0, height - 1);
 		return MazeToSolve.latticePointMatrixFlat.Find(p => p.coordinateX == i && p.coordinateY == j);
-	}
-
-	private LatticePoint PointOf(LatticePoint point)
-	{
-		return MazeToSolve.latticePointMatrixFlat.Find(p => p.Equals(point));
 	}
 }
