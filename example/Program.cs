@@ -73,8 +73,8 @@ public static class Program
     {
         foreach (GameLauncherUIController launcher in UnityEngine.Object.FindObjectsOfType<GameLauncherUIController>())
             Console.WriteLine("[catalog] page " + launcher.transform.parent.name + ": " + launcher.MazePackID
-                + " level " + launcher.Level + " gauge " + SceneObject.Get<GaugeUIController>(launcher, "_gaugeController").Value
-                + (launcher.IsUnlocked ? "" : " (locked)"));
+                + " level " + launcher.Level
+                + (launcher.IsUnlocked ? " gauge " + SceneObject.Get<GaugeUIController>(launcher, "_gaugeController").Value : " (locked)"));
     }
 
     /// Swipes as a player does along the way that the hint shows (through the collectibles to the end):
