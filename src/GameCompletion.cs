@@ -93,8 +93,8 @@ public class GameCompletion
 		int index = _unlockedLaunchers.FindIndex(launcher => launcher.ID == id);
 		_unlockedLaunchers[index] = _unlockedLaunchers[index].GetLevelUpCopy(mazePackIndex);
 	}
-	/// The changes that a session's uncommitted wins make: the launcher's gauge and next maze, its level up
-	/// when the gauge fills, its star when that level is STAR_LEVEL, and the tiles.
+	/// The changes that a session's uncommitted wins make: the launcher's gauge and next maze, a level up
+	/// for each gauge that the wins fill (what is left carries on), a star when a level reached is STAR_LEVEL, and the tiles.
 	public List<IGameCompletionChange> GetChangesFrom(GameSessionData session)
 	{
 		List<IGameCompletionChange> changes = new List<IGameCompletionChange>();
@@ -107,10 +107,12 @@ public class GameCompletion
 		for (int i = 0; i < session.NbUncommitedWin; i++)
 			mazePackIndex = ScriptableObjectsManager.MazePackLibrary.CalculateNextMazePackIndex(id, mazePackIndex);
 		changes.Add(new LauncherChange(id, mazePackIndex, session.NbUncommitedWin));
-		if (launcher.GaugeValue + session.NbUncommitedWin >= config.GetGaugeSize(launcher.Level))
+		int level = launcher.Level;
+		for (int gauge = launcher.GaugeValue + session.NbUncommitedWin; gauge >= config.GetGaugeSize(level); level++)
 		{
+			gauge -= config.GetGaugeSize(level);
 			changes.Add(new RankUpChange(id));
-			if (launcher.Level + 1 == config.STAR_LEVEL)
+			if (level + 1 == config.STAR_LEVEL)
 				changes.Add(new StarUpChange(id));
 		}
 		changes.Add(new TileIncreasedChange(session.NbTotalUncommittedTile));

@@ -109,6 +109,7 @@ public class CatalogTests : IDisposable
     [Theory]
     [InlineData(1, 1, 1)]
     [InlineData(3, 2, 0)]
+    [InlineData(8, 3, 1)]
     public void SessionWinsAreAppliedWhenBackInTheCatalog(int wins, int level, int gaugeValue)
     {
         StartCatalog();

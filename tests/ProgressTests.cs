@@ -143,11 +143,12 @@ public class ProgressTests : IDisposable
         Assert.Equal(25, SaveState.UserData.NbHint);
     }
 
-    /// Gauge sizes per level 3, 4, 5, 6; star level 5.
+    /// Gauge sizes per level 3, 4, 5, 6; star level 5. The wins left over carry on to the next levels.
     [Theory]
     [InlineData(1, 0, 2, 1, 2, 0, 0)]
     [InlineData(1, 1, 2, 2, 0, 1, 0)]
     [InlineData(4, 5, 2, 5, 1, 4, 1)]
+    [InlineData(3, 4, 8, 5, 1, 4, 1)]
     public void ALauncherLevelsUpAtAFullGaugeAndIsStarredAtStarLevel(int level, int gauge, int wins, int newLevel, int newGauge, int rank, int nbStar)
     {
         GameCompletion completion = new GameCompletion(new List<GameLauncherCompletion> { new GameLauncherCompletion(MazePackIDEnum.Sq_S_0, 0, level, gauge) }, 0);
@@ -162,7 +163,7 @@ public class ProgressTests : IDisposable
         Assert.Equal(wins % 2, launcher.MazePackIndex);
         Assert.Equal(nbStar == 1, launcher.IsStarred);
         Assert.Equal((rank, nbStar), (completion.Rank, completion.NbStar));
-        Assert.Equal(3, completion.NbTile);
+        Assert.Equal(wins * (wins + 1) / 2, completion.NbTile);
     }
 
     [Fact]

@@ -90,7 +90,7 @@ public class CatalogSceneUIController : MonoBehaviour
 		GameLauncherUIController launcher = this._catalogUIController.GetLauncher(launcherChange.ID);
 		yield return this.DoAnimateScollCatalogToTransform(launcher.transform);
 		yield return launcher.DoAnimateIncreaseGauge(launcherChange.MazePackIndex, launcherChange.OffsetGaugeValue);
-		if (changes.Exists((IGameCompletionChange c) => c.ChangeType == CompletionChangeType.RankUp))
+		foreach (IGameCompletionChange rankUp in changes.FindAll((IGameCompletionChange c) => c.ChangeType == CompletionChangeType.RankUp))
 		{
 			yield return launcher.DoAnimateLevelUp(launcherChange.MazePackIndex);
 		}
