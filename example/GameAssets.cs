@@ -89,7 +89,7 @@ public static class GameAssets
         return library;
     }
 
-    private static MazePackSO Pack(MazePackIDEnum id, byte size)
+    public static MazePackSO Pack(MazePackIDEnum id, byte size)
     {
         var pack = ScriptableObject.CreateInstance<MazePackSO>();
         pack.name = id.ToString();

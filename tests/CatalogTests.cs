@@ -129,4 +129,30 @@ public class CatalogTests : IDisposable
         Assert.Equal(wins.ToString(), SceneObject.Get<TextMeshProUGUI>(stats, "_nbPointText").text);
         Assert.Equal(level > 1, Launcher(MazePackIDEnum.Sq_M_0).IsUnlocked);
     }
+
+    /// Without unlock-all, the pack at place k of a page opens at rank k on that page (Tutorial, Sq_S_0, Sq_S_1, Sq_S_2 on S);
+    /// bought, it opens every pack and every page.
+    [Fact]
+    public void PacksOpenWithTheRankOnTheirPageOrWithUnlockAll()
+    {
+        ScriptableObjectsManager.MazePackLibrary.MazePacks.InsertRange(2, new[] { GameAssets.Pack(MazePackIDEnum.Sq_S_1, 3), GameAssets.Pack(MazePackIDEnum.Sq_S_2, 3) });
+        StartCatalog();
+        Assert.False(Launcher(MazePackIDEnum.Sq_S_1).IsUnlocked);
+        GameSessionData session = new GameSessionData(MazePackIDEnum.Sq_S_0, 0, 1, 3);
+        for (int i = 0; i < 7; i++)
+            session.AddNewUncommittedWin(10 + i);
+        SaveState.gameSession = session;
+
+        ReloadCatalog();
+        Assert.Equal(2, SaveState.GameCompletion.Ranks[(int)MazeSizeEnum.S]);
+        Assert.True(Launcher(MazePackIDEnum.Sq_S_1).IsUnlocked);
+        Assert.False(Launcher(MazePackIDEnum.Sq_S_2).IsUnlocked);
+
+        SaveState.UserData.UpdateInAppPurchase_UnlockAll(true);
+        ReloadCatalog();
+        Assert.All(UnityEngine.Object.FindObjectsOfType<GameLauncherUIController>(), launcher => Assert.True(launcher.IsUnlocked));
+        Tap(GameObject.Find("LevelXL"));
+        PlayerLoop.Run(1f);
+        Assert.Equal(1f, Page("XL").alpha);
+    }
 }

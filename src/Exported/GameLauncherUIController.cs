@@ -73,12 +73,13 @@ public class GameLauncherUIController : MonoBehaviour
 		this.RefreshView();
 	}
 
-	/// Saved, enabled for all, or the first pack of a size that the progress has opened.
+	/// Saved, enabled for all, unlock-all bought, or, on a size that the progress has opened, the pack at place k
+	/// among the packs of that size once the rank on its page reaches k x RankToUnlockNextSize.
 	private bool IsOpened()
 	{
 		MazePackLibrarySO catalog = GameManager.Instance.LevelsCatalog;
 		MazeSizeEnum size = catalog.GetMazePack(this.MazePackID).Mode;
-		return GameManager.Instance.gameplaySettings.enableAllMazePack || SaveState.gameLauncherCompletions.Exists((GameLauncherCompletion e) => e.ID == this.MazePackID) || (CurrencyManager.Instance().Unlocks.Contains(size) && catalog.MazePacks.Find((MazePackSO e) => e.Mode == size).ID == this.MazePackID);
+		return GameManager.Instance.gameplaySettings.enableAllMazePack || SaveState.UserData.HasPurchasedInApp_UnlockAll || SaveState.gameLauncherCompletions.Exists((GameLauncherCompletion e) => e.ID == this.MazePackID) || (CurrencyManager.Instance().Unlocks.Contains(size) && SaveState.GameCompletion.Ranks[(int)size] >= catalog.MazePacks.FindAll((MazePackSO e) => e.Mode == size).FindIndex((MazePackSO e) => e.ID == this.MazePackID) * CurrencyManager.RankToUnlockNextSize);
 	}
 
 	public void UpdateActivability()

@@ -13,13 +13,13 @@ public class CurrencyManager
 		return _instance ??= new CurrencyManager();
 	}
 
-	/// S always; a larger size once the rank on the size before it allows, or with every pack enabled.
+	/// S always; a larger size once the rank on the size before it allows, or with every pack enabled or unlock-all bought.
 	public List<MazeSizeEnum> Unlocks
 	{
 		get
 		{
 			List<MazeSizeEnum> unlocks = new List<MazeSizeEnum> { MazeSizeEnum.S };
-			bool allEnabled = GameManager.Instance != null && GameManager.Instance.gameplaySettings.enableAllMazePack;
+			bool allEnabled = GameManager.Instance != null && GameManager.Instance.gameplaySettings.enableAllMazePack || SaveState.UserData.HasPurchasedInApp_UnlockAll;
 			int[] ranks = SaveState.GameCompletion.Ranks;
 			for (MazeSizeEnum size = MazeSizeEnum.M; size <= MazeSizeEnum.XL; size++)
 			{
