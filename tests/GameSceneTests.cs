@@ -32,6 +32,7 @@ public class GameSceneTests : IDisposable
     private void StartGame(bool tutorialDone = true, int timer = 0, Func<bool> suits = null)
     {
         PlayerLoop.Reset(_dataPath);
+        Helps.Tracked.Clear();
         GameAssets.Load();
         SaveState.LoadFromXML();
         if (tutorialDone)
@@ -181,26 +182,36 @@ public class GameSceneTests : IDisposable
         Assert.False(_game.CheckIsReadyToAcceptInput());
     }
 
-    [Fact]
-    public void AWatchedHintVideoShowsTheWay()
+    /// A saved hint is spent at the tap and shows the way; with none left, the popup's video shows it.
+    [Theory]
+    [InlineData(2)]
+    [InlineData(0)]
+    public void AHintOrAWatchedVideoShowsTheWay(int nbHint)
     {
         StartGame();
+        SaveState.UserData.OffsetHint(nbHint - SaveState.UserData.NbHint);
         GameObject hintButton = UIField<GameObject>("_hintButton");
         Assert.False(hintButton.activeSelf);
         PlayerLoop.Run(6f);
         Assert.True(hintButton.activeSelf);
 
         hintButton.GetComponent<Button>().onClick.Invoke();
-        Assert.True(UIField<HintPopupUIController>("_hintPopupUIController").IsOpen);
-        UI.OnAdsVideoButtonClick();
+        Assert.Equal(nbHint == 0, UIField<HintPopupUIController>("_hintPopupUIController").IsOpen);
+        if (nbHint == 0)
+            UI.OnAdsVideoButtonClick();
         PlayerLoop.Run(0.5f);
 
+        Assert.Equal(Math.Max(0, nbHint - 1).ToString(), UIField<TMPro.TextMeshProUGUI>("_nbHintText").text);
+        SaveState.LoadFromXML();
+        Assert.Equal(Math.Max(0, nbHint - 1), SaveState.UserData.NbHint);
         Assert.False(UIField<HintPopupUIController>("_hintPopupUIController").IsOpen);
         Assert.NotEmpty(Maze.HintPath);
         Assert.Equal(Maze.GetEndPoint(), Maze.HintPath.Last());
         Assert.All(Maze.HintPath.Where(p => p != Maze.GetEndPoint()), p => Assert.Equal("HintMaterial", p.tile.MaterialName));
         Assert.All(Maze.HintPath, p => Assert.Equal(LatticePointStateEnum.Next, p.CurrentState));
-        Assert.Contains(Helps.Tracked, t => t.cta == Helps.GameCta.solution_seen);
+        Assert.Equal(nbHint == 0, Helps.Tracked.Exists(t => t.cta == Helps.GameCta.solution_seen));
+        PlayerLoop.Run(6f);
+        Assert.True(hintButton.activeSelf);
     }
 
     [Fact]

@@ -304,7 +304,17 @@ public class GameUIController : MonoBehaviour
         _gameController.MazeController.PrepareNextMazeGeneration();
 
         _hintButton.SetActive(false);
-        _hintPopupUIController.Open();
+        // A saved hint shows the way at once; with none left, the popup offers the video
+        if (SaveState.UserData.NbHint > 0)
+        {
+            SaveState.UserData.OffsetHint(-1);
+            SaveState.ForceUserData(SaveState.UserData);
+            UpdateNbHintIndicator();
+            AdController_OnRewardFullyWatched(this, EventArgs.Empty);
+            _showHintButtonCoroutine = StartCoroutine(ShowHintButtonLater());
+        }
+        else
+            _hintPopupUIController.Open();
         _nbHintsGiven += 1;
     }
 
