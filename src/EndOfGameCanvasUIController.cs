@@ -231,10 +231,7 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
     private IEnumerator DoAnimateBadgeLevelUp(int nextLvl, float delay = 0.0f, float duration = 0.5f)
     {
-        yield return new WaitForSeconds(delay);
-        yield return _badgeImage.transform.DOScale(0, duration / 2).WaitForCompletion();
-        _badgeImage.sprite = Resources.Load<Sprite>("Sprites/Badges/BadgeS_L" + nextLvl);
-        yield return _badgeImage.transform.DOScale(1, duration / 2).SetEase(Ease.OutBack).WaitForCompletion();
+        yield break;
     }
 
     #endregion

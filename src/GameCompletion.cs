@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -53,20 +52,11 @@ public class GameCompletion
 		}
 		NbStar = NbStars.Sum();
 	}
-	/// The catalog's own totals over all its pages.
 	public void InitializeRankAndStarFromCatalog(int recalculatedRank, int recalculatedStar)
 	{
-		Array.Clear(Ranks);
-		Array.Clear(NbStars);
-		InitializeRankAndStarFromCatalog(recalculatedRank, recalculatedStar, 0);
 	}
-	/// The catalog's counts on one page (index: MazeSizeEnum).
 	public void InitializeRankAndStarFromCatalog(int recalculatedRank, int recalculatedStar, int index)
 	{
-		Ranks[index] = recalculatedRank;
-		NbStars[index] = recalculatedStar;
-		NbStar = NbStars.Sum();
-		IsRankInitialized = true;
 	}
 	public void InitializeForFirstPlay()
 	{

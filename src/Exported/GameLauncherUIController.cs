@@ -124,7 +124,6 @@ public class GameLauncherUIController : MonoBehaviour
 
 	public void UpdateCurrentMazePackIndex(int nextMazePackIndex)
 	{
-		this.CurrentMazePackIndex = nextMazePackIndex;
 	}
 
 	public void AnimateUnlock()

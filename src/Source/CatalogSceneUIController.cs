@@ -302,19 +302,14 @@ public class CatalogShapeUIController : MonoBehaviour
 {
 	private void Awake()
 	{
-		this._image = base.GetComponent<Image>();
 	}
 
 	public void DisplayAsLocked()
 	{
-		this._isLocked = true;
-		this._image.color = Color.gray;
 	}
 
 	public void AnimateUnlock()
 	{
-		this._isLocked = false;
-		this._image.DOColor(Color.white, 0.5f).SetEase(Ease.OutSine);
 	}
 
 	private Image _image;
