@@ -47,115 +47,76 @@ public class GameViewController : MonoBehaviour
 	}
 
 	private const float ZOOM_IN_DISTANCE = 80f;
-
 	private const float ZOOM_OUT_DISTANCE = 120f;
-
 	private const float GAME_OVER_CINEMATIC_DURATION = 1f;
 
 	private bool _isPlayingCinematic;
-
 	private float _zoomDistance = ZOOM_IN_DISTANCE;
-
 	private Sequence _zoomSequence;
-
 	private readonly MaterialPropertyBlock _colorControl = new MaterialPropertyBlock();
 
 	public bool IsTeaserShown { get; private set; }
 
 	public event EventHandler OnGameOverCinematicCompletedEvent;
-
 	public event EventHandler OnHintCinematicCompletedEvent;
 
-	public void Show()
-	{
-		base.gameObject.SetActive(true);
-	}
+	public void Show() => gameObject.SetActive(true);
 
-	public bool CheckIsPlayingCinematic()
-	{
-		return this._isPlayingCinematic;
-	}
+	public bool CheckIsPlayingCinematic() => _isPlayingCinematic;
 
-	public void SetColorControlPPPID(int propertyID, Color color)
-	{
-		this._colorControl.SetColor(propertyID, color);
-	}
+	public void SetColorControlPPPID(int propertyID, Color color) => _colorControl.SetColor(propertyID, color);
 
-	public void ZoomOut(float duration)
-	{
-		this.Zoom(ZOOM_OUT_DISTANCE, duration);
-	}
+	public void ZoomOut(float duration) => Zoom(ZOOM_OUT_DISTANCE, duration);
 
-	public void ZoomIn(float duration)
-	{
-		this.Zoom(ZOOM_IN_DISTANCE, duration);
-	}
+	public void ZoomIn(float duration) => Zoom(ZOOM_IN_DISTANCE, duration);
 
 	/// <summary>Zooms after the zooms already asked for.</summary>
 	private void Zoom(float distance, float duration)
 	{
-		if (this._zoomSequence == null || !this._zoomSequence.IsActive())
-		{
-			this._zoomSequence = DOTween.Sequence().SetLink(base.gameObject);
-		}
-		this._zoomSequence.Append(DOTween.To(delegate(float x)
-		{
-			this.SetCameraDistance(x);
-		}, this._zoomDistance, distance, duration));
-		this._zoomDistance = distance;
+		if (_zoomSequence == null || !_zoomSequence.IsActive())
+			_zoomSequence = DOTween.Sequence().SetLink(gameObject);
+		_zoomSequence.Append(DOTween.To(SetCameraDistance, _zoomDistance, distance, duration));
+		_zoomDistance = distance;
 	}
 
 	private void SetCameraDistance(float distance)
 	{
-		Vector3 position = this._camera.transform.localPosition;
-		this._camera.transform.localPosition = new Vector3(position.x, position.y, -distance);
+		Vector3 position = _camera.transform.localPosition;
+		_camera.transform.localPosition = new Vector3(position.x, position.y, -distance);
 	}
 
 	/// <summary>A cinematic: the camera goes to the point, stays, and comes back.</summary>
 	public void ZoomInOnPoint(LatticePoint point, Action onCompleted, float delay, float goDuration, float stayDuration, float backDuration)
 	{
-		base.StartCoroutine(this.DoZoomInOnPoint(point, onCompleted, delay, goDuration, stayDuration, backDuration));
+		StartCoroutine(DoZoomInOnPoint(point, onCompleted, delay, goDuration, stayDuration, backDuration));
 	}
 
 	private IEnumerator DoZoomInOnPoint(LatticePoint point, Action onCompleted, float delay, float goDuration, float stayDuration, float backDuration)
 	{
-		this._isPlayingCinematic = true;
-		Vector3 start = this._camera.transform.localPosition;
+		_isPlayingCinematic = true;
+		Vector3 start = _camera.transform.localPosition;
 		yield return new WaitForSeconds(delay);
-		yield return this.MoveCamera(new Vector3(point.Position.x, point.Position.y, start.z / 2f), goDuration).WaitForCompletion();
+		yield return MoveCamera(new Vector3(point.Position.x, point.Position.y, start.z / 2f), goDuration).WaitForCompletion();
 		yield return new WaitForSeconds(stayDuration);
-		yield return this.MoveCamera(start, backDuration).WaitForCompletion();
-		this._isPlayingCinematic = false;
-		if (onCompleted != null)
-		{
-			onCompleted.Invoke();
-		}
+		yield return MoveCamera(start, backDuration).WaitForCompletion();
+		_isPlayingCinematic = false;
+		onCompleted?.Invoke();
 	}
 
 	private Tweener MoveCamera(Vector3 localPosition, float duration)
 	{
-		return DOTween.To(() => this._camera.transform.localPosition, delegate(Vector3 x)
-		{
-			this._camera.transform.localPosition = x;
-		}, localPosition, duration);
+		return DOTween.To(() => _camera.transform.localPosition, x => _camera.transform.localPosition = x, localPosition, duration);
 	}
 
 	/// <summary>The game over cinematic: the camera moves away, then OnGameOverCinematicCompletedEvent.</summary>
-	public void PlayGameOverCinematic()
-	{
-		base.StartCoroutine(this.DoPlayGameOverCinematic());
-	}
+	public void PlayGameOverCinematic() => StartCoroutine(DoPlayGameOverCinematic());
 
 	private IEnumerator DoPlayGameOverCinematic()
 	{
-		this._isPlayingCinematic = true;
-		this.ZoomOut(GAME_OVER_CINEMATIC_DURATION);
+		_isPlayingCinematic = true;
+		ZoomOut(GAME_OVER_CINEMATIC_DURATION);
 		yield return new WaitForSeconds(GAME_OVER_CINEMATIC_DURATION);
-		this._isPlayingCinematic = false;
-		EventHandler onGameOverCinematicCompletedEvent = this.OnGameOverCinematicCompletedEvent;
-		if (onGameOverCinematicCompletedEvent != null)
-		{
-			onGameOverCinematicCompletedEvent.Invoke(this, EventArgs.Empty);
-		}
+		_isPlayingCinematic = false;
+		OnGameOverCinematicCompletedEvent?.Invoke(this, EventArgs.Empty);
 	}
 }
