@@ -6,19 +6,27 @@ using UnityEngine.Purchasing;
 using Xunit;
 using NextAction = InterstitialOrInviteClosedEventArgs.NextActionEnum;
 
-public class AdsTests
+public class AdsTests : IDisposable
 {
+    private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "ads-tests-" + Guid.NewGuid().ToString("N"));
     private readonly AdController _ads;
     private NextAction? _closed;
 
     public AdsTests()
     {
-        PlayerLoop.Reset(Directory.CreateTempSubdirectory("ads").FullName);
+        PlayerLoop.Reset(_dataPath);
         GameAssets.Load();
         UnityPurchasing.Reset();
         _ads = new GameObject("Managers").AddComponent<AdController>();
         PlayerLoop.Step();
         _ads.OnInterstitialOrInviteClosed += (sender, args) => _closed = args.NextAction;
+    }
+
+    public void Dispose()
+    {
+        PlayerLoop.Reset(_dataPath);
+        if (Directory.Exists(_dataPath))
+            Directory.Delete(_dataPath, true);
     }
 
     private void StartedSecondsAgo(int seconds)

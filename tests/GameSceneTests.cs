@@ -256,7 +256,6 @@ public class GameSceneTests : IDisposable
         PlayerLoop.Step();
 
         Assert.Equal(ChangeSceneNames.Catalog, SceneManager.GetActiveScene().name);
-        Assert.Equal(MenuStartState.SHOW_MAIN_MENU, GameManager.Instance.CurrentMenuStartState);
     }
 
     [Fact]

@@ -1,15 +1,25 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MazePacksTests
+public class MazePacksTests : IDisposable
 {
+    private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "mazepacks-tests-" + Guid.NewGuid().ToString("N"));
+
     public MazePacksTests()
     {
-        PlayerLoop.Reset(Directory.CreateTempSubdirectory("mazepacks").FullName);
+        PlayerLoop.Reset(_dataPath);
         GameAssets.Load();
+    }
+
+    public void Dispose()
+    {
+        PlayerLoop.Reset(_dataPath);
+        if (Directory.Exists(_dataPath))
+            Directory.Delete(_dataPath, true);
     }
 
     [Fact]
@@ -73,7 +83,7 @@ public class MazePacksTests
         Assert.Contains(maze.GetEndPoint(), reached);
         Assert.Equal(2 * 35, maze.Lattice.walls.Values.Sum(ways => ways.Count(open => open)));
         Assert.Equal(TileEmitter.TILE_NAME_END_POINT, maze.GetEndPoint().tile.name);
-        List<LatticePoint> solution = maze.GetSolution();
+        List<LatticePoint> solution = SceneObject.Get<List<LatticePoint>>(maze, "_solution");
         Assert.Same(maze.GetStartPoint(), solution[0]);
         Assert.Same(maze.GetEndPoint(), solution[^1]);
         Assert.True(maze.par > 0);
@@ -84,21 +94,18 @@ public class MazePacksTests
     public void TilesGoOffTheSolutionAndRoutesFollowIt()
     {
         MazeData maze = MazeGenerator.GenerateMaze(6);
-        List<LatticePoint> solution = maze.GetSolution();
+        maze.ApplySolutionCoordinateListNonCheatRoute();
+        List<LatticePoint> solution = maze.Route;
 
         LatticePoint collectible = maze.GetRandomCollectiblePoint();
         LatticePoint tunnel = maze.GetRandomPointForTile(TileEmitter.TILE_NAME_TUNNEL_ENTRANCE);
         maze.ResetRouteTypesForSolutionCoordinateList(2);
-        List<LatticePoint> cheap = maze.Route;
-        maze.ApplySolutionCoordinateListNonCheatRoute();
 
         Assert.Equal(TileEmitter.TILE_NAME_COLLECTIBLE, collectible.tile.name);
         Assert.Equal(TileEmitter.TILE_NAME_TUNNEL_ENTRANCE, tunnel.tile.name);
         Assert.NotSame(collectible, tunnel);
         Assert.DoesNotContain(collectible, solution);
-        Assert.Equal(solution.Take(2), cheap);
-        Assert.Equal(MazeData.RouteTypeEnum.NonCheat, maze.RouteType);
-        Assert.Equal(solution, maze.Route);
+        Assert.Equal(solution.Take(2), maze.Route);
         Assert.InRange(maze.GetRandomCheapRouteNumber(), 1, 5);
     }
 

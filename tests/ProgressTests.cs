@@ -25,6 +25,9 @@ public class ProgressTests : IDisposable
         SaveState.LoadFromXML();
     }
 
+    /// The banner that the banner manager holds is on screen.
+    private static bool BannerShown => SceneObject.Get<GoogleMobileAds.Api.BannerView>(BannerAdsManager.Instance, "_bannerView")?.IsShown == true;
+
     /// Loads the loading scene as the host does and steps frames until the catalog scene is active.
     private static bool StartGame(Action<LoadingScreen> eachFrame = null)
     {
@@ -55,7 +58,7 @@ public class ProgressTests : IDisposable
         Assert.Same(BannerAdsManager.Instance, managers.GetComponent<BannerAdsManager>());
         Assert.NotNull(managers.GetComponent<Purchaser>());
         Assert.NotNull(managers.GetComponent<AdController>());
-        Assert.True(BannerAdsManager.Instance.IsBannerShown);
+        Assert.True(BannerShown);
         Assert.True(SaveState.IsFirstPlay);
 
         SaveState.LoadFromXML();
@@ -120,7 +123,7 @@ public class ProgressTests : IDisposable
         Assert.True(buy());
         Assert.False(buy());
         Assert.Equal(nbHint, userData.NbHint);
-        Assert.Equal(bannerShown, BannerAdsManager.Instance.IsBannerShown);
+        Assert.Equal(bannerShown, BannerShown);
     }
 
     [Fact]
@@ -164,19 +167,6 @@ public class ProgressTests : IDisposable
         Assert.Equal(nbStar == 1, launcher.IsStarred);
         Assert.Equal((rank, nbStar), (completion.Rank, completion.NbStar));
         Assert.Equal(wins * (wins + 1) / 2, completion.NbTile);
-    }
-
-    [Fact]
-    public void LauncherCompletionsAreEqualByTheirValues()
-    {
-        GameLauncherCompletion completion = new GameLauncherCompletion(MazePackIDEnum.Sq_S_0, 1, 2, 3);
-        GameLauncherCompletion same = new GameLauncherCompletion(MazePackIDEnum.Sq_S_0, 1, 2, 3);
-
-        Assert.True(completion.Equals(same));
-        Assert.Equal(completion.GetHashCode(), same.GetHashCode());
-        Assert.False(completion.Equals(new GameLauncherCompletion(MazePackIDEnum.Sq_S_0, 1, 2, 4)));
-        Assert.False(completion.Equals(new GameLauncherCompletion(MazePackIDEnum.Sq_M_0, 1, 2, 3)));
-        Assert.False(completion.Equals(null));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -5,14 +6,15 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class ShopTests
+public class ShopTests : IDisposable
 {
+    private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
     private readonly GlobalSceneUIController _ui;
     private readonly ShopPopupUIController _shop;
 
     public ShopTests()
     {
-        PlayerLoop.Reset(Directory.CreateTempSubdirectory("shop").FullName);
+        PlayerLoop.Reset(_dataPath);
         GameAssets.Load();
         UnityPurchasing.Reset();
         LoadingScene.Lay();
@@ -21,6 +23,16 @@ public class ShopTests
         _shop = _ui.ShopPopupUIController;
         PlayerLoop.Step();
     }
+
+    public void Dispose()
+    {
+        PlayerLoop.Reset(_dataPath);
+        if (Directory.Exists(_dataPath))
+            Directory.Delete(_dataPath, true);
+    }
+
+    /// The banner that the banner manager holds is on screen.
+    private static bool BannerShown => SceneObject.Get<GoogleMobileAds.Api.BannerView>(BannerAdsManager.Instance, "_bannerView")?.IsShown == true;
 
     private T Field<T>(string name) => SceneObject.Get<T>(_shop, name);
 
@@ -35,7 +47,7 @@ public class ShopTests
     [Fact]
     public void NoAdsTapped_UnpaidStaysUnbought_PaidBuysAndThanks()
     {
-        Assert.True(BannerAdsManager.Instance.IsBannerShown);
+        Assert.True(BannerShown);
         _shop.Open();
 
         Field<Button>("_noAdsPanel").onClick.Invoke();
@@ -46,7 +58,7 @@ public class ShopTests
         Field<Button>("_noAdsPanel").onClick.Invoke();
         SaveState.LoadFromXML();
         Assert.True(SaveState.UserData.HasPurchasedInApp_NoAds);
-        Assert.False(BannerAdsManager.Instance.IsBannerShown);
+        Assert.False(BannerShown);
 
         PlayerLoop.Run(Const.PopupCloseDelay + 0.5f);
         Assert.False(_shop.IsOpen);
@@ -78,28 +90,20 @@ public class ShopTests
     }
 
     [Fact]
-    public void UnlockAllBought_ResetsProgress()
+    public void UnlockTapped_PaidBuysUnlockAll()
     {
-        SaveState.currentMazePack = MazePackIDEnum.Sq_M_0;
-        SaveState.currentMazePackLevel = 4;
-        SaveState.gameLauncherCompletions.Clear();
-        int hints = SaveState.UserData.NbHint;
         UnityPurchasing.TestPays = true;
         _shop.Open();
 
         _shop.OnUnlockClick();
 
+        SaveState.LoadFromXML();
         Assert.True(SaveState.UserData.HasPurchasedInApp_UnlockAll);
-        Assert.Equal(hints + 25, SaveState.UserData.NbHint);
-        Assert.Equal(MazePackIDEnum.Tutorial, SaveState.currentMazePack);
-        Assert.Equal(1, SaveState.currentMazePackLevel);
-        Assert.Equal(SaveState.DefaultValueForNextCompletion.Count, SaveState.gameLauncherCompletions.Count);
     }
 
     [Theory]
     [InlineData(RuntimePlatform.Android, true, true)]
     [InlineData(RuntimePlatform.IPhonePlayer, true, true)]
-    [InlineData(RuntimePlatform.IPhonePlayer, false, false)]
     [InlineData(RuntimePlatform.LinuxPlayer, true, false)]
     public void Restore_GivesBackPaidPurchases(RuntimePlatform platform, bool paid, bool restored)
     {

@@ -10,8 +10,6 @@ public class BannerAdsManager : MonoBehaviour
 
     private BannerView _bannerView;
 
-    public bool IsBannerShown => _bannerView != null && _bannerView.IsShown;
-
     private void Awake()
     {
         Instance = this;

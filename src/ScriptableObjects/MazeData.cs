@@ -47,12 +47,11 @@ public class MazeData {
     /// <summary>The number of swipes along the solution.</summary>
     public int par { get; }
 
-    public enum RouteTypeEnum { None, Cheap, NonCheat }
-    public RouteTypeEnum RouteType { get; private set; }
     /// <summary>The points of the solution marked as the route to show, from the start.</summary>
     public List<LatticePoint> Route { get; private set; } = new List<LatticePoint>();
 
     private const LatticeTypeEnum GENERATED_LATTICE_TYPE = LatticeTypeEnum.Square;
+    /// <summary>The shortest way from the start to the end, start included.</summary>
     private readonly List<LatticePoint> _solution;
 
     public MazeData(string id, LatticeBuilder lattice, List<Vector2Byte> deletedCells, List<BrokenWallData> brokenWalls,
@@ -100,9 +99,6 @@ public class MazeData {
 
     public LatticePoint GetEndPoint() => _endPoint;
 
-    /// <summary>The shortest way from the start to the end, start included.</summary>
-    public List<LatticePoint> GetSolution() => _solution;
-
     public LatticePoint GetLatticePointByGivenAngle(LatticePoint from, float angle)
     {
         float maxDeviation = ScriptableObjectsManager.Settings.GetNeighbourMaxAngleDeviation(GENERATED_LATTICE_TYPE);
@@ -135,13 +131,11 @@ public class MazeData {
 
     public void ResetRouteTypesForSolutionCoordinateList(int cheapRouteNumber)
     {
-        RouteType = RouteTypeEnum.Cheap;
         Route = _solution.GetRange(0, Mathf.Min(cheapRouteNumber, _solution.Count));
     }
 
     public void ApplySolutionCoordinateListNonCheatRoute()
     {
-        RouteType = RouteTypeEnum.NonCheat;
         Route = new List<LatticePoint>(_solution);
     }
 
