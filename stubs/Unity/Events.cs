@@ -12,20 +12,17 @@ namespace UnityEngine.Events
     public abstract partial class UnityEventBase
     {
         internal readonly List<Delegate> _listeners = new List<Delegate>();
-        internal void Remove(Delegate d) => _listeners.RemoveAll(l => l.Equals(d));
     }
 
     public partial class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => _listeners.Add(call);
-        public void RemoveListener(UnityAction call) => Remove(call);
         public void Invoke() { foreach (UnityAction a in _listeners.ToArray()) a(); }
     }
 
     public partial class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => _listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Remove(call);
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in _listeners.ToArray()) a(arg0); }
     }
 }

@@ -23,7 +23,6 @@ namespace UnityEngine
             return !la || !lb ? la == lb : ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public static implicit operator bool(Object o) => Alive(o);
         public override bool Equals(object o) => o is Object x ? this == x : o == null && _destroyed;
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => Alive(this) ? $"{name} ({GetType().FullName})" : "null";
@@ -44,7 +43,6 @@ namespace UnityEngine
         internal Transform _transform;
         internal bool _activeSelf = true, _asset, _dying;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -55,7 +53,6 @@ namespace UnityEngine
         }
 
         public Transform transform => _transform;
-        public GameObject gameObject => this;
         public bool activeSelf => _activeSelf;
         /// <summary>False under an inactive parent and for assets (prefabs, loaded resources), which stay out of the scene.</summary>
         public bool activeInHierarchy => !_destroyed && !_dying && _activeSelf && (_transform._parent is null ? !_asset : _transform._parent._go.activeInHierarchy);
@@ -99,7 +96,6 @@ namespace UnityEngine
         public GameObject gameObject => _go;
         public Transform transform => _go._transform;
         public override string name { get => _go.name; set => _go.name = value; }
-        public Component GetComponent(Type type) => _go.GetComponent(type);
         public T GetComponent<T>() => _go.GetComponent<T>();
         public T[] GetComponents<T>() => _go.GetComponents<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _go.GetComponentsInChildren<T>(includeInactive);
@@ -122,10 +118,7 @@ namespace UnityEngine
         internal bool _awoken, _onEnabled, _started;
         public Coroutine StartCoroutine(IEnumerator routine) => Coroutines.Start(this, routine);
         public void StopCoroutine(Coroutine routine) => Coroutines.Stop(this, routine);
-        public void StopCoroutine(IEnumerator routine) => Coroutines.Stop(this, routine);
         public void StopAllCoroutines() => Coroutines.Stop(this, null);
-        /// <summary>Calls the method by name after the given seconds of scaled time.</summary>
-        public void Invoke(string methodName, float time) => Coroutines.Invoke(this, methodName, time);
         public static void print(object message) => Debug.Log(message);
     }
 

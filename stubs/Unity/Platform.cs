@@ -26,25 +26,24 @@ namespace UnityEngine
         internal static void Clear() { _time = _unscaled = 0; deltaTime = unscaledDeltaTime = 0f; timeScale = 1f; frameCount = 0; }
     }
 
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+    public enum TouchPhase { Began = 0, Ended = 3 }
 
     public partial struct Touch
     {
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
-    /// <summary>The touches come from PlayerLoop.FeedTouches or Swipe, for one frame.</summary>
+    /// <summary>The touches come from PlayerLoop.Swipe, for one frame.</summary>
     public static partial class Input
     {
         internal static Touch[] _touches = new Touch[0];
         public static Touch[] touches => (Touch[])_touches.Clone();
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-    public enum SystemLanguage { English = 10, French = 14, German = 15, Italian = 21, Japanese = 22, Korean = 23, Portuguese = 28, Russian = 30, Spanish = 34, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
+    public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum NetworkReachability { ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+    public enum SystemLanguage { }
 
     /// <summary>Device values, set by the host (PlayerLoop.Reset gives the defaults).</summary>
     public static partial class Application

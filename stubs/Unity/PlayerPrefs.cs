@@ -23,7 +23,7 @@ namespace UnityEngine
                 var p = line.Split(' ');
                 if (p.Length != 3) continue;
                 string key = Uri.UnescapeDataString(p[1]), v = Uri.UnescapeDataString(p[2]);
-                _values[key] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : p[0] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+                _values[key] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : (object)v;
             }
         }
 
@@ -32,7 +32,7 @@ namespace UnityEngine
             var path = FilePath;
             if (path == null) return;
             File.WriteAllLines(path, _values.Select(kv =>
-                (kv.Value is int ? "i " : kv.Value is float ? "f " : "s ") + Uri.EscapeDataString(kv.Key) + " " +
+                (kv.Value is int ? "i " : "s ") + Uri.EscapeDataString(kv.Key) + " " +
                 Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
         }
 
@@ -40,10 +40,8 @@ namespace UnityEngine
         static T Get<T>(string key, T defaultValue) => _values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
 
         public static void SetInt(string key, int value) => Set(key, value);
-        public static void SetFloat(string key, float value) => Set(key, value);
         public static void SetString(string key, string value) => Set(key, value ?? "");
         public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
-        public static float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue);
         public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
         public static bool HasKey(string key) => _values.ContainsKey(key);
     }

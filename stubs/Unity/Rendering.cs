@@ -2,7 +2,6 @@
 // Renderer, MeshRenderer, Sprite, Light, Camera, ParticleSystem. They hold their data; nothing is drawn.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -37,45 +36,22 @@ namespace UnityEngine
     public partial class Material : Object
     {
         MaterialPropertyBlock _p = new MaterialPropertyBlock();
-        Material() { }
-        public Material(Shader shader) { this.shader = shader; }
-        public Shader shader { get; set; }
-        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-        public void SetFloat(int id, float v) => _p.SetFloat(id, v);
         public void SetFloat(string n, float v) => _p.SetFloat(n, v);
-        public float GetFloat(int id) => _p.GetFloat(id);
         public float GetFloat(string n) => _p.GetFloat(n);
-        public void SetVector(int id, Vector4 v) => _p.SetVector(id, v);
         public void SetVector(string n, Vector4 v) => _p.SetVector(n, v);
-        public Vector4 GetVector(int id) => _p.GetVector(id);
         public Vector4 GetVector(string n) => _p.GetVector(n);
-        public void SetColor(int id, Color c) => _p.SetColor(id, c);
         public void SetColor(string n, Color c) => _p.SetColor(n, c);
-        public Color GetColor(int id) => _p.GetColor(id);
         public Color GetColor(string n) => _p.GetColor(n);
     }
 
     public sealed partial class Sprite : Object { }
 
-    /// <summary>Mesh data; the arrays are copied in and out, as in Unity. RecalculateNormals averages the face normals.</summary>
+    /// <summary>Mesh data; the vertices are copied in and out, as in Unity. Nothing is drawn, so no normals are computed.</summary>
     public sealed partial class Mesh : Object
     {
-        Vector3[] _vertices = new Vector3[0], _normals = new Vector3[0];
-        int[] _triangles = new int[0];
+        Vector3[] _vertices = new Vector3[0];
         public Vector3[] vertices { get => (Vector3[])_vertices.Clone(); set => _vertices = (Vector3[])value.Clone(); }
-        public int[] triangles { get => (int[])_triangles.Clone(); set => _triangles = (int[])value.Clone(); }
-        public Vector3[] normals => (Vector3[])_normals.Clone();
-        public void RecalculateNormals()
-        {
-            var n = new Vector3[_vertices.Length];
-            for (int i = 0; i + 2 < _triangles.Length; i += 3)
-            {
-                int a = _triangles[i], b = _triangles[i + 1], c = _triangles[i + 2];
-                var f = Vector3.Cross(_vertices[b] - _vertices[a], _vertices[c] - _vertices[a]);
-                n[a] += f; n[b] += f; n[c] += f;
-            }
-            _normals = n.Select(v => v.normalized).ToArray();
-        }
+        public void RecalculateNormals() { }
     }
 
     /// <summary>mesh gives the filter its own copy of the shared mesh on first read, as in Unity.</summary>
@@ -94,7 +70,6 @@ namespace UnityEngine
     public partial class Renderer : Component
     {
         [NonSerialized] Material _own;
-        public bool enabled { get; set; } = true;
         public Material sharedMaterial { get; set; }
         public Material material
         {
@@ -107,17 +82,11 @@ namespace UnityEngine
 
     public sealed partial class Light : Behaviour
     {
-        public Color color { get; set; } = Color.white;
         public float intensity { get; set; } = 1f;
     }
 
     public sealed partial class Camera : Behaviour { }
 
-    /// <summary>Holds whether it plays; no particles are simulated.</summary>
-    public sealed partial class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-    }
+    /// <summary>No particles are simulated.</summary>
+    public sealed partial class ParticleSystem : Component { }
 }

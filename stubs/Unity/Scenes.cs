@@ -5,7 +5,7 @@ using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public partial struct Scene
     {
@@ -16,7 +16,7 @@ namespace UnityEngine.SceneManagement
     public static partial class SceneManager
     {
         static string _active = "";
-        static (string name, LoadSceneMode mode)? _pending;
+        static string _pending;
         static readonly List<AsyncOperation> _async = new List<AsyncOperation>();
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
@@ -27,14 +27,14 @@ namespace UnityEngine.SceneManagement
         /// <summary>Loads at the end of the current frame, or at once when called outside a frame.</summary>
         public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
-            if (World.InFrame) _pending = (sceneName, mode);
-            else Load(sceneName, mode);
+            if (World.InFrame) _pending = sceneName;
+            else Load(sceneName);
         }
 
         /// <summary>Progress reaches 0.9 on the next frame; the scene is activated once allowSceneActivation is true.</summary>
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
+        public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            var op = new AsyncOperation { _scene = sceneName, _mode = mode, _frame = Time.frameCount };
+            var op = new AsyncOperation { _scene = sceneName, _frame = Time.frameCount };
             _async.Add(op);
             return op;
         }
@@ -47,26 +47,23 @@ namespace UnityEngine.SceneManagement
                 op.progress = 0.9f;
                 if (!op.allowSceneActivation) continue;
                 _async.Remove(op);
-                Load(op._scene, op._mode);
+                Load(op._scene);
                 op.Complete();
             }
         }
 
         internal static void LoadPending()
         {
-            if (_pending is not { } p) return;
+            if (_pending is not { } name) return;
             _pending = null;
-            Load(p.name, p.mode);
+            Load(name);
         }
 
-        static void Load(string name, LoadSceneMode mode)
+        static void Load(string name)
         {
-            if (mode == LoadSceneMode.Single)
-            {
-                World.DestroyScene();
-                _active = name;
-            }
-            sceneLoaded?.Invoke(new Scene(name), mode);
+            World.DestroyScene();
+            _active = name;
+            sceneLoaded?.Invoke(new Scene(name), LoadSceneMode.Single);
         }
     }
 }

@@ -26,8 +26,6 @@ namespace UnityEngine
             set => _lr = _parent is null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -45,7 +43,6 @@ namespace UnityEngine
         public Transform parent { get => _parent; set => SetParent(value, true); }
         public int childCount => _children.Count;
         public Transform GetChild(int index) => _children[index];
-        public void SetParent(Transform p) => SetParent(p, true);
         /// <summary>With worldPositionStays the world position, rotation and scale are kept, else the local ones.</summary>
         public void SetParent(Transform p, bool worldPositionStays)
         {

@@ -20,16 +20,14 @@ namespace UnityEngine.UI
         Material _material;
         public virtual Color color { get; set; } = Color.white;
         /// <summary>A graphic without a material of its own gets one on first read.</summary>
-        public virtual Material material { get => _material ??= new Material((Shader)null) { name = "Default UI Material" }; set => _material = value; }
+        public virtual Material material { get => _material ??= new Material { name = "Default UI Material" }; set => _material = value; }
         public RectTransform rectTransform => (RectTransform)transform;
     }
 
     public partial class Image : Graphic
     {
-        public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
         float _fill = 1f;
         public Sprite sprite { get; set; }
-        public Type type { get; set; }
         public float fillAmount { get => _fill; set => _fill = Mathf.Clamp01(value); }
     }
 

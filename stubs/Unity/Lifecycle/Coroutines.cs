@@ -1,5 +1,5 @@
 // Stand-in for Unity's coroutines and yield instructions (UnityEngine): Coroutine, WaitForSeconds,
-// WaitForSecondsRealtime, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation; MonoBehaviour.Invoke.
+// WaitForSecondsRealtime, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,7 +59,6 @@ namespace UnityEngine
     public sealed partial class Coroutine : YieldInstruction
     {
         internal MonoBehaviour _owner;
-        internal IEnumerator _routine;
         internal readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
         internal object _wait;
         internal int _frame;
@@ -70,7 +69,6 @@ namespace UnityEngine
     public partial class AsyncOperation : YieldInstruction
     {
         internal string _scene;
-        internal SceneManagement.LoadSceneMode _mode;
         internal int _frame;
         /// <summary>0.9 once loaded, 1 once activated.</summary>
         public float progress { get; internal set; }
@@ -82,10 +80,8 @@ namespace UnityEngine
     internal static partial class Coroutines
     {
         static readonly List<Coroutine> _all = new List<Coroutine>();
-        sealed partial class Invocation { public MonoBehaviour owner; public string method; public double at; }
-        static readonly List<Invocation> _invokes = new List<Invocation>();
 
-        internal static void Clear() { _all.Clear(); _invokes.Clear(); }
+        internal static void Clear() => _all.Clear();
 
         static bool Live(MonoBehaviour m) => Object.Alive(m) && m._go.activeInHierarchy;
 
@@ -98,7 +94,7 @@ namespace UnityEngine
                 Debug.LogError($"Coroutine couldn't be started because the game object '{(Object.Alive(owner) ? owner.name : "null")}' is inactive!");
                 return null;
             }
-            var c = new Coroutine { _owner = owner, _routine = routine };
+            var c = new Coroutine { _owner = owner };
             c._stack.Push(routine);
             _all.Add(c);
             Advance(c);
@@ -157,30 +153,14 @@ namespace UnityEngine
         {
             foreach (var c in _all) if (!Live(c._owner)) c._done = true;
             _all.RemoveAll(c => c._done);
-            _invokes.RemoveAll(i => !Object.Alive(i.owner));
         }
 
         internal static void Stop(MonoBehaviour owner, object routine)
         {
             foreach (var c in _all)
-                if (ReferenceEquals(c._owner, owner) && (routine == null || ReferenceEquals(c, routine) || ReferenceEquals(c._routine, routine)))
+                if (ReferenceEquals(c._owner, owner) && (routine == null || ReferenceEquals(c, routine)))
                     c._done = true;
             _all.RemoveAll(c => c._done);
-        }
-
-        internal static void Invoke(MonoBehaviour owner, string method, float time) =>
-            _invokes.Add(new Invocation { owner = owner, method = method, at = Time._time + time });
-
-        /// <summary>Calls the invocations whose time came.</summary>
-        internal static void RunInvokes()
-        {
-            foreach (var i in _invokes.ToArray())
-            {
-                if (!Object.Alive(i.owner)) { _invokes.Remove(i); continue; }
-                if (Time._time < i.at - 1e-6) continue;
-                _invokes.Remove(i);
-                World.Call(i.owner, i.method);
-            }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace UnityEngine
             PlayerPrefs.Load();
         }
 
-        /// <summary>One frame: time, scene activations, Start, Update, invokes, coroutines, LateUpdate, tweens, then end-of-frame destroys and scene loads.</summary>
+        /// <summary>One frame: time, scene activations, Start, Update, coroutines, LateUpdate, tweens, then end-of-frame destroys and scene loads.</summary>
         public static void Step(float deltaTime = 1f / 60f)
         {
             Time.Advance(deltaTime);
@@ -45,7 +45,6 @@ namespace UnityEngine
                         if (World.Call(m, "Start") is System.Collections.IEnumerator routine && Object.Alive(m)) m.StartCoroutine(routine);
                     }
                 Call(live, "Update");
-                Coroutines.RunInvokes();
                 Coroutines.Resume();
                 Call(Behaviours(), "LateUpdate");
                 DG.Tweening.DOTween.ManualUpdate(Time.deltaTime, Time.unscaledDeltaTime);
@@ -84,15 +83,12 @@ namespace UnityEngine
             return condition();
         }
 
-        /// <summary>The touches that Input.touches returns during the next Step.</summary>
-        public static void FeedTouches(params Touch[] touches) => _fed = touches ?? new Touch[0];
-
         /// <summary>One frame with a Began touch at from, then one with an Ended touch at to.</summary>
         public static void Swipe(Vector2 from, Vector2 to)
         {
-            FeedTouches(new Touch { phase = TouchPhase.Began, position = from });
+            _fed = new[] { new Touch { phase = TouchPhase.Began, position = from } };
             Step();
-            FeedTouches(new Touch { phase = TouchPhase.Ended, position = to, deltaPosition = to - from });
+            _fed = new[] { new Touch { phase = TouchPhase.Ended, position = to } };
             Step();
         }
     }
