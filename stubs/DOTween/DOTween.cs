@@ -17,14 +17,13 @@ namespace DG.Tweening
 
         internal static void Add(Tween t) => tweens.Add(t);
 
-        /// <summary>Advances every playing tween by the frame's time (unscaled for SetUpdate(true) ones); completed tweens are killed, and so is one that throws (logged, as in safe mode).</summary>
+        /// <summary>Advances every tween by the frame's time (unscaled for SetUpdate(true) ones); completed tweens are killed, and so is one that throws (logged, as in safe mode).</summary>
         public static void ManualUpdate(float deltaTime, float unscaledDeltaTime)
         {
             foreach (Tween t in tweens.ToArray())
             {
                 if (!t.active || t.nested) continue;
                 if (t.Orphaned) { t.Despawn(); continue; }
-                if (!t.playing) continue;
                 t.elapsed += t.unscaled ? unscaledDeltaTime : deltaTime;
                 try { t.Goto(t.elapsed); }
                 catch (Exception e) { Debug.LogException(e); t.Despawn(); }
@@ -59,12 +58,6 @@ namespace DG.Tweening
 
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) =>
             new Tweener(duration, () => { float s = getter(); return p => setter(s + (endValue - s) * p); });
-
-        public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration) =>
-            new Tweener(duration, () => { int s = getter(); return p => setter((int)Math.Round(s + (endValue - s) * p)); });
-
-        public static Tweener To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration) =>
-            new Tweener(duration, () => { Vector2 s = getter(); return p => setter(s + (endValue - s) * p); });
 
         public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration) =>
             new Tweener(duration, () => { Vector3 s = getter(); return p => setter(s + (endValue - s) * p); });

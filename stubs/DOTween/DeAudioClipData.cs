@@ -1,4 +1,4 @@
-// Stand-in for DeAudio's clip holder (DG.DeAudio): a serialized clip with its volume, pitch and loop.
+// Stand-in for DeAudio's clip holder (DG.DeAudio): a serialized clip with its volume.
 using System;
 using UnityEngine;
 
@@ -9,7 +9,5 @@ namespace DG.DeAudio
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
-        public bool loop;
     }
 }

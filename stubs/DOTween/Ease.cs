@@ -1,4 +1,4 @@
-// Stand-in for DOTween's eases (DG.Tweening): DOTween's names, curves computed here (the Flash ones run linear).
+// Stand-in for DOTween's eases (DG.Tweening): DOTween's names, curves computed here.
 using System;
 
 namespace DG.Tweening
@@ -9,15 +9,8 @@ namespace DG.Tweening
         InSine, OutSine, InOutSine,
         InQuad, OutQuad, InOutQuad,
         InCubic, OutCubic, InOutCubic,
-        InQuart, OutQuart, InOutQuart,
-        InQuint, OutQuint, InOutQuint,
-        InExpo, OutExpo, InOutExpo,
-        InCirc, OutCirc, InOutCirc,
-        InElastic, OutElastic, InOutElastic,
         InBack, OutBack, InOutBack,
-        InBounce, OutBounce, InOutBounce,
-        Flash, InFlash, OutFlash, InOutFlash,
-        INTERNAL_Zero, INTERNAL_Custom
+        InBounce, OutBounce, InOutBounce
     }
 
     static partial class EaseCurve
@@ -26,7 +19,6 @@ namespace DG.Tweening
         public static float Evaluate(Ease ease, float t)
         {
             if (ease == Ease.Unset) ease = Ease.OutQuad;
-            if (ease == Ease.INTERNAL_Zero) return 1f;
             if (ease < Ease.InSine || ease > Ease.InOutBounce) return t;
             int family = (ease - Ease.InSine) / 3, kind = (ease - Ease.InSine) % 3;
             if (kind == 0) return In(family, t);
@@ -36,20 +28,13 @@ namespace DG.Tweening
 
         static float In(int family, float t)
         {
-            const float back = 1.70158f, period = 0.3f;
+            const float back = 1.70158f;
             switch (family)
             {
                 case 0: return 1f - (float)Math.Cos(t * Math.PI / 2);
                 case 1: return t * t;
                 case 2: return t * t * t;
-                case 3: return t * t * t * t;
-                case 4: return t * t * t * t * t;
-                case 5: return t <= 0f ? 0f : (float)Math.Pow(2, 10 * (t - 1));
-                case 6: return 1f - (float)Math.Sqrt(Math.Max(0f, 1f - t * t));
-                case 7:
-                    if (t <= 0f || t >= 1f) return t <= 0f ? 0f : 1f;
-                    return -(float)(Math.Pow(2, 10 * (t - 1)) * Math.Sin((t - 1 - period / 4) * 2 * Math.PI / period));
-                case 8: return t * t * ((back + 1) * t - back);
+                case 3: return t * t * ((back + 1) * t - back);
                 default: return 1f - OutBounce(1f - t);
             }
         }

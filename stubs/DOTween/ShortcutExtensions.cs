@@ -27,10 +27,9 @@ namespace DG.Tweening
                 return p => target.eulerAngles = s + d * p;
             }, target);
 
-        /// <summary>Fast: the shortest way per axis; FastBeyond360: the whole way to the end angles; the Add modes: the end value is added.</summary>
+        /// <summary>Fast: the shortest way per axis; FastBeyond360: the whole way to the end angles.</summary>
         static Vector3 RotationDelta(Vector3 start, Vector3 end, RotateMode mode)
         {
-            if (mode == RotateMode.WorldAxisAdd || mode == RotateMode.LocalAxisAdd) return end;
             Vector3 d = end - start;
             if (mode == RotateMode.Fast) d = new Vector3(Shortest(d.x), Shortest(d.y), Shortest(d.z));
             return d;
@@ -111,7 +110,5 @@ namespace DG.Tweening
             }, target);
 
         public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
-
-        public static int DOKill(this Material target, bool complete = false) => DOTween.Kill(target, complete);
     }
 }

@@ -5,9 +5,9 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public enum LoopType { Restart, Yoyo, Incremental }
+    public enum LoopType { Restart, Yoyo }
 
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum RotateMode { Fast, FastBeyond360 }
 
     /// <summary>A timeline played by <see cref="DOTween.ManualUpdate"/>: delay, then its loops.</summary>
     public abstract partial class Tween
@@ -18,7 +18,7 @@ namespace DG.Tweening
         internal int loops = 1;
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
-        internal bool unscaled, active = true, playing = true, started, complete, nested;
+        internal bool unscaled, active = true, started, complete, nested;
         internal Action onStart, onUpdate, onComplete;
 
         internal float FullDuration => delay + (loops < 0 ? float.PositiveInfinity : duration * Math.Max(loops, 1));
@@ -80,7 +80,7 @@ namespace DG.Tweening
         readonly Func<Action<float>> setup;
         Action<float> apply;
 
-        /// <param name="setup">Reads the start value and returns the setter of the eased progress (0..1, beyond for overshooting eases, loop + progress for incremental loops).</param>
+        /// <param name="setup">Reads the start value and returns the setter of the eased progress (0..1, beyond for overshooting eases).</param>
         internal Tweener(float duration, Func<Action<float>> setup, object target = null)
         {
             this.duration = duration;
@@ -94,7 +94,7 @@ namespace DG.Tweening
         internal override void Render(int loop, float inLoop)
         {
             float e = EaseCurve.Evaluate(ease, duration > 0f ? inLoop / duration : 1f);
-            apply?.Invoke(loopType == LoopType.Incremental ? loop + e : e);
+            apply?.Invoke(e);
         }
     }
 
@@ -110,7 +110,6 @@ namespace DG.Tweening
         }
 
         readonly List<Item> items = new List<Item>();
-        float lastInsert;
         int lastLoop;
 
         internal Sequence()
@@ -121,13 +120,10 @@ namespace DG.Tweening
 
         public Sequence Append(Tween t) => Insert(duration, t);
 
-        public Sequence Join(Tween t) => Insert(lastInsert, t);
-
         public Sequence Insert(float atPosition, Tween t)
         {
             t.nested = true;
             items.Add(new Item { pos = atPosition, tween = t });
-            lastInsert = atPosition + t.delay;
             duration = Math.Max(duration, atPosition + t.FullDuration);
             return this;
         }
@@ -138,12 +134,9 @@ namespace DG.Tweening
             return this;
         }
 
-        public Sequence AppendCallback(Action callback) => InsertCallback(duration, callback);
-
-        public Sequence InsertCallback(float atPosition, Action callback)
+        public Sequence AppendCallback(Action callback)
         {
-            items.Add(new Item { pos = atPosition, call = callback });
-            duration = Math.Max(duration, atPosition);
+            items.Add(new Item { pos = duration, call = callback });
             return this;
         }
 
@@ -212,10 +205,6 @@ namespace DG.Tweening
             if (complete && !float.IsPositiveInfinity(t.FullDuration)) t.Goto(t.elapsed = t.FullDuration);
             t.Despawn();
         }
-
-        public static void Play(this Tween t) { if (t != null) t.playing = true; }
-
-        public static void Pause(this Tween t) { if (t != null) t.playing = false; }
 
         public static bool IsActive(this Tween t) => t != null && t.active;
 
