@@ -15,7 +15,7 @@ namespace GoogleMobileAds.Api
         public static void SetRequestConfiguration(RequestConfiguration configuration) { }
     }
 
-    public enum TagForChildDirectedTreatment { Unspecified = -1, False = 0, True = 1 }
+    public enum TagForChildDirectedTreatment { True = 1 }
 
     public partial class RequestConfiguration
     {
@@ -31,13 +31,10 @@ namespace GoogleMobileAds.Api
         }
     }
 
+    /// <summary>Never raised here: ads always load.</summary>
     public partial class LoadAdError
     {
-        readonly string message;
-
-        public LoadAdError(string message) => this.message = message;
-
-        public string GetMessage() => message;
+        public string GetMessage() => null;
     }
 
     public partial class AdFailedToLoadEventArgs : EventArgs
@@ -107,22 +104,20 @@ namespace GoogleMobileAds.Api
         public static readonly AdSize Banner = new AdSize();
     }
 
-    public enum AdPosition { Top, Bottom }
+    public enum AdPosition { Bottom }
 
     public partial class BannerView
     {
-        bool loaded, visible = true;
+        bool loaded;
 
         public BannerView(string adUnitId, AdSize size, AdPosition position) { }
 
-        /// <summary>The banner is on screen: loaded, not hidden, not destroyed.</summary>
-        public bool IsShown => loaded && visible;
+        /// <summary>The banner is on screen: loaded, not destroyed.</summary>
+        public bool IsShown => loaded;
 
         public void LoadAd(AdRequest request) => loaded = true;
 
-        public void Show() => visible = true;
-
-        public void Hide() => visible = false;
+        public void Show() { }
 
         public void Destroy() => loaded = false;
     }

@@ -5,13 +5,13 @@ using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { NonConsumable }
 
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum PurchaseProcessingResult { Complete }
 
-    public enum PurchaseFailureReason { PurchasingUnavailable, ProductUnavailable, UserCancelled, PaymentDeclined, Unknown }
+    public enum PurchaseFailureReason { PaymentDeclined }
 
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+    public enum InitializationFailureReason { }
 
     public interface IStoreListener
     {
@@ -27,24 +27,21 @@ namespace UnityEngine.Purchasing
         void InitiatePurchase(string productId);
     }
 
-    public interface IStoreExtension { }
-
     public interface IExtensionProvider
     {
-        T GetExtension<T>() where T : IStoreExtension;
+        T GetExtension<T>();
     }
 
-    public interface IAppleExtensions : IStoreExtension
+    public interface IAppleExtensions
     {
         void RestoreTransactions(Action<bool> callback);
     }
 
     public partial class ProductDefinition
     {
-        public ProductDefinition(string id, ProductType type) => (this.id, this.type) = (id, type);
+        public ProductDefinition(string id) => this.id = id;
 
         public string id { get; }
-        public ProductType type { get; }
     }
 
     public partial class ProductMetadata
@@ -95,7 +92,7 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            definitions.Add(new ProductDefinition(id, type));
+            definitions.Add(new ProductDefinition(id));
             return this;
         }
     }
@@ -149,15 +146,12 @@ namespace UnityEngine.Purchasing
                     listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                     return;
                 }
-                if (product.definition.type != ProductType.Consumable)
-                {
-                    Bought.Add(productId);
-                    product.hasReceipt = true;
-                }
+                Bought.Add(productId);
+                product.hasReceipt = true;
                 listener.ProcessPurchase(new PurchaseEventArgs(product));
             }
 
-            public T GetExtension<T>() where T : IStoreExtension => this is T extension ? extension : default;
+            public T GetExtension<T>() => this is T extension ? extension : default;
 
             /// <summary>Paid: the bought products go to ProcessPurchase again.</summary>
             public void RestoreTransactions(Action<bool> callback)
