@@ -63,6 +63,8 @@ public class ShopTests
     public void InitButtons_ShowWhatWasBought(bool noAds, bool unlock)
     {
         SetBought(noAds, unlock);
+        UnityPurchasing.TestPrices[Const.NoAds] = "$1.99";
+        UnityPurchasing.TestPrices[Const.UnlockAll] = "$3.99";
         _shop.Open();
 
         Assert.Equal(!noAds, Field<Button>("_noAdsPanel").interactable);

@@ -1,4 +1,5 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): a store that answers unpaid (purchases fail, nothing is restored) unless a test sets TestPays.
+// Stand-in for Unity IAP (UnityEngine.Purchasing): a store that answers unpaid (purchases fail, nothing is restored) unless a test sets TestPays,
+// and gives no price unless a test sets one in TestPrices.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,15 +47,20 @@ namespace UnityEngine.Purchasing
 
     public partial class ProductMetadata
     {
-        public string localizedPriceString { get; internal set; }
+        readonly string id;
+
+        internal ProductMetadata(string id) => this.id = id;
+
+        /// <summary>The price that a test set for the product, else empty.</summary>
+        public string localizedPriceString => UnityPurchasing.TestPrices.TryGetValue(id, out string price) ? price : "";
     }
 
     public partial class Product
     {
-        internal Product(ProductDefinition definition, string price)
+        internal Product(ProductDefinition definition)
         {
             this.definition = definition;
-            metadata = new ProductMetadata { localizedPriceString = price };
+            metadata = new ProductMetadata(definition.id);
         }
 
         public string id => definition.id;
@@ -102,24 +108,25 @@ namespace UnityEngine.Purchasing
         /// <summary>Set by a test to make the store accept payments.</summary>
         public static bool TestPays;
 
+        /// <summary>Set by a test: the price that the store gives for a product id.</summary>
+        public static readonly Dictionary<string, string> TestPrices = new Dictionary<string, string>();
+
         static readonly HashSet<string> Bought = new HashSet<string>();
 
-        /// <summary>Back to unpaid; bought products are forgotten.</summary>
+        /// <summary>Back to unpaid and unpriced; bought products are forgotten.</summary>
         public static void Reset()
         {
             TestPays = false;
+            TestPrices.Clear();
             Bought.Clear();
         }
 
-        /// <summary>Calls OnInitialized at once with the builder's products, each with its price.</summary>
+        /// <summary>Calls OnInitialized at once with the builder's products.</summary>
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
-            var store = new Store(listener, builder.definitions.Select(d => new Product(d, Price(d.id)) { hasReceipt = Bought.Contains(d.id) }).ToList());
+            var store = new Store(listener, builder.definitions.Select(d => new Product(d) { hasReceipt = Bought.Contains(d.id) }).ToList());
             listener.OnInitialized(store, store);
         }
-
-        /// <summary>A price from $0.99 to $4.99, the same for the same id.</summary>
-        static string Price(string id) => "$" + id.Sum(c => (int)c) % 5 + ".99";
 
         sealed partial class Store : IStoreController, IExtensionProvider, IAppleExtensions
         {
