@@ -1,17 +1,18 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): a store that answers unpaid (purchases fail, nothing is restored) unless a test sets TestPays.
+// Stand-in for Unity IAP (UnityEngine.Purchasing): a store that answers unpaid (purchases fail, nothing is restored) unless a test sets TestPays,
+// and gives no price unless a test sets one in TestPrices.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { NonConsumable }
 
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum PurchaseProcessingResult { Complete }
 
-    public enum PurchaseFailureReason { PurchasingUnavailable, ProductUnavailable, UserCancelled, PaymentDeclined, Unknown }
+    public enum PurchaseFailureReason { PaymentDeclined }
 
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+    public enum InitializationFailureReason { }
 
     public interface IStoreListener
     {
@@ -27,37 +28,39 @@ namespace UnityEngine.Purchasing
         void InitiatePurchase(string productId);
     }
 
-    public interface IStoreExtension { }
-
     public interface IExtensionProvider
     {
-        T GetExtension<T>() where T : IStoreExtension;
+        T GetExtension<T>();
     }
 
-    public interface IAppleExtensions : IStoreExtension
+    public interface IAppleExtensions
     {
         void RestoreTransactions(Action<bool> callback);
     }
 
     public partial class ProductDefinition
     {
-        public ProductDefinition(string id, ProductType type) => (this.id, this.type) = (id, type);
+        public ProductDefinition(string id) => this.id = id;
 
         public string id { get; }
-        public ProductType type { get; }
     }
 
     public partial class ProductMetadata
     {
-        public string localizedPriceString { get; internal set; }
+        readonly string id;
+
+        internal ProductMetadata(string id) => this.id = id;
+
+        /// <summary>The price that a test set for the product, else empty.</summary>
+        public string localizedPriceString => UnityPurchasing.TestPrices.TryGetValue(id, out string price) ? price : "";
     }
 
     public partial class Product
     {
-        internal Product(ProductDefinition definition, string price)
+        internal Product(ProductDefinition definition)
         {
             this.definition = definition;
-            metadata = new ProductMetadata { localizedPriceString = price };
+            metadata = new ProductMetadata(definition.id);
         }
 
         public string id => definition.id;
@@ -95,7 +98,7 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            definitions.Add(new ProductDefinition(id, type));
+            definitions.Add(new ProductDefinition(id));
             return this;
         }
     }
@@ -105,24 +108,25 @@ namespace UnityEngine.Purchasing
         /// <summary>Set by a test to make the store accept payments.</summary>
         public static bool TestPays;
 
+        /// <summary>Set by a test: the price that the store gives for a product id.</summary>
+        public static readonly Dictionary<string, string> TestPrices = new Dictionary<string, string>();
+
         static readonly HashSet<string> Bought = new HashSet<string>();
 
-        /// <summary>Back to unpaid; bought products are forgotten.</summary>
+        /// <summary>Back to unpaid and unpriced; bought products are forgotten.</summary>
         public static void Reset()
         {
             TestPays = false;
+            TestPrices.Clear();
             Bought.Clear();
         }
 
-        /// <summary>Calls OnInitialized at once with the builder's products, each with its price.</summary>
+        /// <summary>Calls OnInitialized at once with the builder's products.</summary>
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
-            var store = new Store(listener, builder.definitions.Select(d => new Product(d, Price(d.id)) { hasReceipt = Bought.Contains(d.id) }).ToList());
+            var store = new Store(listener, builder.definitions.Select(d => new Product(d) { hasReceipt = Bought.Contains(d.id) }).ToList());
             listener.OnInitialized(store, store);
         }
-
-        /// <summary>A price from $0.99 to $4.99, the same for the same id.</summary>
-        static string Price(string id) => "$" + id.Sum(c => (int)c) % 5 + ".99";
 
         sealed partial class Store : IStoreController, IExtensionProvider, IAppleExtensions
         {
@@ -149,15 +153,12 @@ namespace UnityEngine.Purchasing
                     listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                     return;
                 }
-                if (product.definition.type != ProductType.Consumable)
-                {
-                    Bought.Add(productId);
-                    product.hasReceipt = true;
-                }
+                Bought.Add(productId);
+                product.hasReceipt = true;
                 listener.ProcessPurchase(new PurchaseEventArgs(product));
             }
 
-            public T GetExtension<T>() where T : IStoreExtension => this is T extension ? extension : default;
+            public T GetExtension<T>() => this is T extension ? extension : default;
 
             /// <summary>Paid: the bought products go to ProcessPurchase again.</summary>
             public void RestoreTransactions(Action<bool> callback)
