@@ -26,6 +26,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
+        UnityPurchasing.Reset();
         PlayerLoop.Reset(_dataPath);
         if (Directory.Exists(_dataPath))
             Directory.Delete(_dataPath, true);
