@@ -97,12 +97,12 @@ public class GameCompletion
 		for (int i = 0; i < session.NbUncommitedWin; i++)
 			mazePackIndex = ScriptableObjectsManager.MazePackLibrary.CalculateNextMazePackIndex(id, mazePackIndex);
 		changes.Add(new LauncherChange(id, mazePackIndex, session.NbUncommitedWin));
-		int level = launcher.Level;
-		for (int gauge = launcher.GaugeValue + session.NbUncommitedWin; gauge >= config.GetGaugeSize(level); level++)
+		launcher = launcher.GetUpdateValueCopy(mazePackIndex, session.NbUncommitedWin);
+		while (launcher.GaugeValue >= config.GetGaugeSize(launcher.Level))
 		{
-			gauge -= config.GetGaugeSize(level);
+			launcher = launcher.GetLevelUpCopy(mazePackIndex);
 			changes.Add(new RankUpChange(id));
-			if (level + 1 == config.STAR_LEVEL)
+			if (launcher.Level == config.STAR_LEVEL)
 				changes.Add(new StarUpChange(id));
 		}
 		changes.Add(new TileIncreasedChange(session.NbTotalUncommittedTile));
