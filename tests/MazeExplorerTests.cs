@@ -77,7 +77,9 @@ public class MazeExplorerTests
         Assert.Equal(4, explorer.GetDeadEndsAvoidingEndPoint(Pt(0, 0), Pt(2, 0)).Count);
         Assert.Equal(2, explorer.GetDeadEndSize(Pt(2, 1), path));
         Assert.Equal(MazeExplorer.NOT_A_DEAD_END, explorer.GetDeadEndSize(Pt(1, 0), path));
-        Assert.Equal(new[] { 2 }, explorer.GetNiceDeadEndsSizes(Pt(0, 0), Pt(2, 0)));
+        Assert.Equal(new[] { (0, 1), (1, 1), (2, 1) }, Cells(explorer.GetExtendedDeadEnds(path)).OrderBy(c => c));
+        Assert.Equal(new[] { 2 }, explorer.GetNiceDeadEndsSizes(Pt(0, 0), Pt(2, 0), false));
+        Assert.Empty(explorer.GetNiceDeadEndsSizes(Pt(0, 0), Pt(2, 0)));
         Assert.Empty(Explorer(Corridor()).GetNiceDeadEndsSizes(Pt(0, 0), Pt(3, 0)));
         Assert.Equal(new[] { (2, 2) }, Cells(Explorer(Loop()).GetDeadEnds()));
     }
@@ -97,6 +99,7 @@ public class MazeExplorerTests
         Assert.Equal(1, explorer.BreakSomeWallsAlongThePath(path));
         Assert.Equal((Pt(1, 0), int.MaxValue), (explorer.BrokenWalls[0].LatticePoint, explorer.BrokenWalls[0].MergeLength));
         Assert.Equal(2, explorer.BreakSomeWallsAlongThePath(path));
+        Assert.Equal(1, Explorer(Branch()).BreakSomeWallsAlongThePath(new List<LatticePoint> { Pt(2, 0) }));
         Assert.Equal(4, explorer.FindMinTilesNumber(Pt(0, 0), Pt(2, 0)));
         Assert.Null(explorer.FindShortestPath(Pt(0, 0), Pt(2, 0), path));
         Assert.Empty(explorer.GetSolutionStats(Pt(0, 0), Pt(2, 0), null).Path);
@@ -160,8 +163,13 @@ public class MazeExplorerTests
         var ends = new List<LatticePoint> { Pt(0, 0), Pt(3, 0) };
         var loop = Explorer(Loop());
 
+        loop.Lattice.start = Pt(0, 0);
+        loop.Lattice.end = Pt(2, 2);
+        loop.BrokenWalls.Add(new BrokenWallData(Pt(2, 0), 1));
+
         var areaIds = loop.GetDistinctAreasIds();
         var (_, sizes) = loop.GetDistinctAreasSizeAndVar();
+        loop.DisplayDebugVar();
 
         Assert.True(corridor.AreInSameVisualArea(Pt(0, 0), Pt(3, 0), ends));
         Assert.False(tunnelled.AreInSameVisualArea(Pt(0, 0), Pt(3, 0), ends));
@@ -170,5 +178,6 @@ public class MazeExplorerTests
         Assert.Equal(new[] { (0, 0), (1, 0) }, Cells(corridor.GetReachablePtsAvoidingEndPoint(Pt(0, 0), Pt(2, 0))));
         Assert.Equal(9, areaIds.Count);
         Assert.Equal(9f, sizes.Sum());
+        Assert.Single(loop.BrokenWalls);
     }
 }

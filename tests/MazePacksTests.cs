@@ -62,6 +62,7 @@ public class MazePacksTests : IDisposable
         Assert.Equal("Sprites/SquareMaze_1", ScriptableObjectsManager.SpriteLibrary.GetMazeSprite(MazeShapeEnum.Sq, MazeSizeEnum.M).name);
         BrokenWallDataLight light = Assert.Single(BrokenWallDataLight.ConvertBrokenWallList(new List<BrokenWallData> { wall }));
         Assert.Equal((1, 2, 2, 2), (light.Cell1.x, light.Cell1.y, light.Cell2.x, light.Cell2.y));
+        Assert.Null(Assert.Single(BrokenWallDataLight.ConvertBrokenWallList(new List<BrokenWallData> { new BrokenWallData(new LatticePoint(1, 2), 3) })).Cell2);
     }
 
     [Fact]

@@ -46,7 +46,7 @@ public partial class MazeExplorer
     {
         int width = _lattice.width;
         int height = _lattice.height;
-        _lattice = new LatticeData();
+        _lattice = new LatticeData(width, height);
         var wallData = _lattice.walls;
 
         // iterate through each cell
@@ -55,13 +55,13 @@ public partial class MazeExplorer
             for (int y = 0; y <= height * 10; y += 10)
             {
                 var cell = new LatticePoint(x, y);
-                wallData.Add(cell, new bool[]
+                wallData[cell] = new bool[]
                 {
                         x > 0,              // west wall
                         y > 0,              // north wall
                         x < width * 10,  // east wall
                         y < height * 10, // south wall
-                });
+                };
             }
         }
     }
@@ -157,7 +157,7 @@ public partial class MazeExplorer
             }
         }
         
-        int randomIndex = UnityEngine.Random.Range(1, Mathf.Max(2, path.Count - (1 + nbBrokenWalls)));
+        int randomIndex = Mathf.Min(path.Count - 1, UnityEngine.Random.Range(1, Mathf.Max(2, path.Count - (1 + nbBrokenWalls))));
         _brokenWallList.Add(new BrokenWallData(path[randomIndex], int.MaxValue));
         if (path[randomIndex] == Vector2Int.zero)
         {
@@ -319,10 +319,10 @@ public partial class MazeExplorer
     {
         var tunnelPoints = _tunnelList.Convert(t => new List<LatticePoint> { t.PointStart, t.PointEnd }).FlattenList();
         deadEndPoints.RemoveAll(d => excludedPoints.Contains(d));
-        deadEndPoints.AddRange(deadEndPoints.FindAll(p => GetCellsSharingAnEdgeWith(p.Vector2Int / 10)
-            .Convert(v => v * 10)
-            .Convert(v => new LatticePoint(v.x, v.y))
-                .Contains(p) && 
+        deadEndPoints.AddRange(deadEndPoints.Convert(d => GetCellsSharingAnEdgeWith(d.Vector2Int)
+            .Convert(v => new LatticePoint(v.x, v.y)))
+            .FlattenList().Distinct().ToList().FindAll(p =>
+            !deadEndPoints.Contains(p) &&
             !tunnelPoints.Contains(p) && 
             !excludedPoints.Contains(p)
         ));
@@ -828,7 +828,9 @@ public partial class MazeExplorer
 
         if (this.BrokenWalls != null && this.BrokenWalls.Count > 0)
         {
+            int nbBrokenWalls = this.BrokenWalls.Count;
             BreakSomeWallsAlongThePath(FindShortestPath(Lattice.start, Lattice.end));
+            this.BrokenWalls.RemoveRange(nbBrokenWalls, this.BrokenWalls.Count - nbBrokenWalls);
 
             Vector2Int center = Lattice.GetCenter;
             int c = 20;
@@ -939,9 +941,11 @@ public partial class MazeExplorer
 	{
         var areaIds = GetDistinctAreasIds();
 
+        int nbBrokenWalls = this.BrokenWalls.Count;
         BreakSomeWallsAlongThePath(FindShortestPath(Lattice.start, Lattice.end));
+        this.BrokenWalls.RemoveRange(nbBrokenWalls, this.BrokenWalls.Count - nbBrokenWalls);
         int max = areaIds.Max(i => i.Value);
-        for (int i = 1; i <= max; ++i)
+        for (int i = 1; i <= max && Tunnels.Count > 0; ++i)
         {
             float pis = Mathf.PI * ((float)i / (float)((max + 1) / 2));
             areaIds[new LatticePoint(Tunnels[0].PointStart.Vector2Int.x - (int)(this.Lattice.width * Mathf.Cos(pis)), (int)(this.Lattice.height * Mathf.Sin(pis)) + Tunnels[0].PointStart.Vector2Int.y)] = i;

@@ -27,7 +27,7 @@ public class BrokenWallDataLight
 				new BrokenWallDataLight()
 				{
 					_cell1 = x.LatticePoint1.Cell,
-					_cell2 = x.LatticePoint2.Cell
+					_cell2 = x.LatticePoint2 != null ? x.LatticePoint2.Cell : null
 				})
 			.ToList();
 	}
