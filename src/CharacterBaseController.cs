@@ -74,9 +74,10 @@ public abstract partial class CharacterBaseController : MonoBehaviour
 	public void StartMoving(MazeDestination destination)
 	{
 		LatticePoint lattice = destination.NextPoint;
+		this.CurrentLatticePoint.OccupancyStatus = OccupancyStatusEnum.WITHOUT_CHARACTER;
 		this.UpdateCurrentPointAndDestination(lattice, destination);
 		this.State = CharacterStateEnum.Moving;
-		destination.NextPoint.OccupancyStatus = OccupancyStatusEnum.WITHOUT_CHARACTER;
+		destination.NextPoint.OccupancyStatus = OccupancyStatusEnum.WITH_CHARACTER;
 		this.MoveBehaviour.StartMoving(this._mainTransform.position, destination, this.DefaultSpeed);
 	}
 

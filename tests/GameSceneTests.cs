@@ -103,6 +103,7 @@ public class GameSceneTests : IDisposable
         PlayerLoop.Run(2f);
 
         Assert.Equal(Maze.GetEndPoint(), Hero.CurrentLatticePoint);
+        Assert.Same(Hero.CurrentLatticePoint, Assert.Single(Maze.MazeToSolve.latticePointMatrixFlat, p => p.OccupancyStatus == OccupancyStatusEnum.WITH_CHARACTER));
         Assert.DoesNotContain(Maze.MazeToSolve.latticePointMatrixFlat, p => p.tile.name == TileEmitter.TILE_NAME_COLLECTIBLE);
         Assert.True(SuccessOrGameOverShown);
         Assert.False(_game.CheckIsReadyToAcceptInput());
@@ -180,6 +181,23 @@ public class GameSceneTests : IDisposable
         Assert.Equal(0f, SceneObject.Get<float>(UIField<TimerPanelUIController>("_timerPanelUIController"), "_timeLeft"));
         Assert.True(SuccessOrGameOverShown);
         Assert.False(_game.CheckIsReadyToAcceptInput());
+    }
+
+    /// A game over while the start zoom plays: its zoom out comes once the camera is in.
+    [Fact]
+    public void TheGameOverZoomFollowsTheStartZoom()
+    {
+        StartGame(timer: 1);
+        Transform camera = SceneObject.Get<GameViewController>(_game, "_gameView").MainCamera.transform;
+        float closest = float.MinValue;
+        for (int frame = 0; frame < 240; frame++)
+        {
+            PlayerLoop.Step();
+            closest = Math.Max(closest, camera.localPosition.z);
+        }
+
+        Assert.InRange(closest, -80.01f, -80f);
+        Assert.Equal(-120f, camera.localPosition.z);
     }
 
     /// A saved hint is spent at the tap and shows the way; with none left, the popup's video shows it.

@@ -120,8 +120,17 @@ namespace DG.Tweening
 
         public Sequence Append(Tween t) => Insert(duration, t);
 
+        /// <summary>As in DOTween, a sequence that has started is locked: what is added then is refused.</summary>
+        bool Locked()
+        {
+            if (elapsed <= 0f) return false;
+            Debug.LogWarning("The Sequence has started and is now locked: nothing can be added to it");
+            return true;
+        }
+
         public Sequence Insert(float atPosition, Tween t)
         {
+            if (Locked()) return this;
             t.nested = true;
             items.Add(new Item { pos = atPosition, tween = t });
             duration = Math.Max(duration, atPosition + t.FullDuration);
@@ -130,12 +139,14 @@ namespace DG.Tweening
 
         public Sequence AppendInterval(float interval)
         {
+            if (Locked()) return this;
             duration += interval;
             return this;
         }
 
         public Sequence AppendCallback(Action callback)
         {
+            if (Locked()) return this;
             items.Add(new Item { pos = duration, call = callback });
             return this;
         }
@@ -207,6 +218,12 @@ namespace DG.Tweening
         }
 
         public static bool IsActive(this Tween t) => t != null && t.active;
+
+        /// <summary>The time played, its delay left out.</summary>
+        public static float Elapsed(this Tween t) => Math.Min(Math.Max(0f, t.elapsed - t.delay), t.FullDuration - t.delay);
+
+        /// <summary>The length of its loops, its delay left out.</summary>
+        public static float Duration(this Tween t) => t.FullDuration - t.delay;
 
 
         public static CustomYieldInstruction WaitForCompletion(this Tween t) => new TweenWaitForCompletion(t);

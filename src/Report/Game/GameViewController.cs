@@ -73,8 +73,8 @@ public class GameViewController : MonoBehaviour
 	/// <summary>Zooms after the zooms already asked for.</summary>
 	private void Zoom(float distance, float duration)
 	{
-		if (_zoomSequence == null || !_zoomSequence.IsActive())
-			_zoomSequence = DOTween.Sequence().SetLink(gameObject);
+		if (_zoomSequence == null || !_zoomSequence.IsActive() || _zoomSequence.Elapsed() > 0f)
+			_zoomSequence = DOTween.Sequence().SetLink(gameObject).AppendInterval(_zoomSequence.IsActive() ? _zoomSequence.Duration() - _zoomSequence.Elapsed() : 0f);
 		_zoomSequence.Append(DOTween.To(SetCameraDistance, _zoomDistance, distance, duration));
 		_zoomDistance = distance;
 	}
