@@ -265,11 +265,11 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         Sequence sequence = DOTween.Sequence();
         sequence
             .AppendInterval(delay);
-        sequence.Insert(duration, _levelUpEffect.transform.DOScale(0f, duration / 2));
-        sequence.Insert(duration, _gradientImage.DOFade(0f, duration / 2));
-        sequence.Insert(duration, _maskedBackgroundImage.DOFade(0f, duration / 2));
-        sequence.Insert(duration, _badgeBackgroundImage.DOFade(0f, duration / 2));
-        sequence.Insert(duration, _buttonsPanelCanvasGroup.DOFade(1f, duration / 2));
+        sequence.Insert(delay + duration, _levelUpEffect.transform.DOScale(0f, duration / 2));
+        sequence.Insert(delay + duration, _gradientImage.DOFade(0f, duration / 2));
+        sequence.Insert(delay + duration, _maskedBackgroundImage.DOFade(0f, duration / 2));
+        sequence.Insert(delay + duration, _badgeBackgroundImage.DOFade(0f, duration / 2));
+        sequence.Insert(delay + duration, _buttonsPanelCanvasGroup.DOFade(1f, duration / 2));
         sequence.OnComplete(() => _buttonsPanelCanvasGroup.interactable = _buttonsPanelCanvasGroup.blocksRaycasts = true);
     }
 
@@ -316,9 +316,8 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         sequence
             .AppendInterval(delay);
         sequence.Insert(0, _rayTransform.DOScale(new Vector3(1.5f, 0.66f, 1.5f), duration));
-        sequence.Insert(delay + duration,
-            _rayTransform.DORotate(new Vector3(0, 180f, 0), 5f, RotateMode.FastBeyond360).SetEase(Ease.Linear)
-                .SetLoops(-1));
+        _rayTransform.DORotate(new Vector3(0, 180f, 0), 5f, RotateMode.FastBeyond360).SetEase(Ease.Linear)
+                .SetLoops(-1).SetDelay(delay + duration);
     }
 
     #endregion
@@ -350,8 +349,8 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         Sequence sequence = DOTween.Sequence();
         sequence
             .AppendInterval(delay);
-        sequence.Insert(0, _resultText.DOFade(1, duration));
-        sequence.Insert(0,
+        sequence.Insert(delay, _resultText.DOFade(1, duration));
+        sequence.Insert(delay,
             _resultText.rectTransform.DOAnchorPosY(100, duration).SetEase(Ease.OutBounce));
     }
 

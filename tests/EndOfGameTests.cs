@@ -36,7 +36,9 @@ public class EndOfGameTests : IDisposable
     {
         _statistics.RecordGameResult(true, 12);
         _screen.ShowEndOfGameWin();
-        PlayerLoop.Run(8f);
+        PlayerLoop.Run(2f);
+        Assert.Equal(0f, Field<CanvasGroup>("_buttonsPanelCanvasGroup").alpha);
+        PlayerLoop.Run(6f);
 
         Assert.Equal("12", Field<TextMeshProUGUI>("_tileText").text);
         Assert.Contains("statistics_tutorial", Field<TextMeshProUGUI>("_resultText").text);
