@@ -36,7 +36,8 @@ public class CatalogUIController : MonoBehaviour
 		}
 		for (int i = 0; i < this._pagesGO.Length; i++)
 		{
-			this._sortedBlockLockersTab[i] = new List<BlockLockerUIController>();
+			this._sortedBlockLockersTab[i] = new List<BlockLockerUIController>(this._pagesGO[i].GetComponentsInChildren<BlockLockerUIController>(true));
+			this._sortedBlockLockers.AddRange(this._sortedBlockLockersTab[i]);
 		}
 		if (GameManager.Instance.gameplaySettings.enableAllMazePack)
 		{
