@@ -350,6 +350,7 @@ public class AdController : MonoBehaviour
 		yield return new WaitUntil(() => _rewardedAd.IsLoaded());
 		yield return new WaitForSecondsRealtime(2f);
 
+		_rewardedAd.Destroy();
 		CreateAndLoadRewardedAd();
 	}
 
@@ -358,6 +359,7 @@ public class AdController : MonoBehaviour
 		yield return new WaitUntil(() => _interstitial.IsLoaded());
 		yield return new WaitForSecondsRealtime(2f);
 
+		_interstitial.Destroy();
 		RequestAndLoadInterstitialAd();
 	}
 	#endregion // coroutines

@@ -79,7 +79,7 @@ public static class AdOrInviteRooter
 		// store a random hour on the first launch
 		if (!PlayerPrefs.HasKey(PP_KEY_FIRST_LAUNCH_TIME))
 		{
-			int hour = UnityEngine.Random.Range(0, 23);
+			int hour = UnityEngine.Random.Range(0, 24);
 			PlayerPrefs.SetInt(PP_KEY_FIRST_LAUNCH_TIME, hour);
 		}
 

@@ -13,6 +13,7 @@ public class MessagePopupUIController : BasePopupUIController
 		_titleText.text = title;
 		_messageText.text = message;
 		Open();
+		StopAllCoroutines();
 		StartCoroutine(CloseLater(seconds));
 	}
 

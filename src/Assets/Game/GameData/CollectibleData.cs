@@ -20,7 +20,7 @@ public class CollectibleData
 		return new CollectibleData()
 		{
 			_collectibleType = _collectibleType,
-			_startPoint = _startPoint
+			_startPoint = _startPoint?.Clone()
 		};
 	}
 }

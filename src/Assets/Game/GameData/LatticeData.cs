@@ -72,7 +72,7 @@ public class LatticeData
 
 	public void CenterTheLatticeHorizontally()
 	{
-		if (_latticePoints.Count <= 0)
+		if ((_latticePoints?.Count ?? 0) <= 0 || (_latticeEdges?.Count ?? 0) <= 0)
 			return;
 
 		var minx =
