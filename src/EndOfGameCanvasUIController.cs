@@ -363,8 +363,8 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         Sequence sequence = DOTween.Sequence();
         sequence
             .AppendInterval(delay);
-        sequence.Insert(0, _resultText.DOFade(1, duration));
-        sequence.Insert(0,
+        sequence.Insert(delay, _resultText.DOFade(1, duration));
+        sequence.Insert(delay,
             _resultText.rectTransform.DOAnchorPosY(100, duration).SetEase(Ease.OutBounce));
     }
 
