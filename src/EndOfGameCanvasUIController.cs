@@ -317,7 +317,7 @@ public class EndOfGameCanvasUIController : MonoBehaviour
             .AppendInterval(delay);
         sequence.Insert(0, _rayTransform.DOScale(new Vector3(1.5f, 0.66f, 1.5f), duration));
         _rayTransform.DORotate(new Vector3(0, 180f, 0), 5f, RotateMode.FastBeyond360).SetEase(Ease.Linear)
-                .SetLoops(-1).SetDelay(delay + duration);
+            .SetLoops(-1).SetDelay(delay + duration);
     }
 
     #endregion
