@@ -1,6 +1,5 @@
 using System.Collections;
 using DG.Tweening;
-using TinyMess;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -93,7 +92,7 @@ public class GaugeUIController : MonoBehaviour
 		var from = (Value - offset) / (float)Size;
 		var to   = Value / (float)Size;
 
-		JalvoliaLog.Info($"from {from} to {to}");
+		Debug.Log($"from {from} to {to}");
 
 		var tween = DOTween.To(() => from, val => from = val, to, duration);
 		tween.OnUpdate(() => _progressImage.fillAmount = from);

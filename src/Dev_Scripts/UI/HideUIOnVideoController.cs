@@ -1,4 +1,3 @@
-using TinyMess;
 using UnityEngine;
 
 

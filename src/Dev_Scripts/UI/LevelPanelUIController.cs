@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DG.Tweening;
 using TMPro;
-using TinyMess;
 using UnityEngine;
 
 public class LevelPanelUIController : MonoBehaviour
@@ -74,7 +73,7 @@ public class LevelPanelUIController : MonoBehaviour
 			? _levelM : size == MazeSizeEnum.L
 				? _levelL : _levelXL);
 
-		JalvoliaLog.Info($"current index {currentIndex} index {index}");
+		Debug.Log($"current index {currentIndex} index {index}");
 
 		if (index == currentIndex || !CurrencyManager.Instance().Unlocks.Contains((MazeSizeEnum)index)) return false;
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
-using TinyMess;
 using UnityEngine;
 
 public class MazeIdViewer : MonoBehaviour
