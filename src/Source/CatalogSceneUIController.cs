@@ -1,6 +1,3 @@
-using DeBugging;
-using DeMazing;
-using DeUIAnimation;
 using DG.Tweening;
 using System.Collections;
 using System.Collections.Generic;
