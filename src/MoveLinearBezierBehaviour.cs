@@ -4,10 +4,10 @@ public class MoveLinearBezierBehaviour : MoveBaseBehaviour
 {
 	public override Vector2 GetCalculatedPosition()
 	{
-		LatticePoint lattice = base.Destination.NextPoint;
-		Vector2 position = lattice.Position;
-		Vector2 normalized = (position - this._startPosition).normalized;
-		float num = this._speed * this._moveDeltaTime;
-		return this._startPosition + normalized * num;
+		LatticePoint nextPoint = base.Destination.NextPoint;
+		Vector2 position = nextPoint.Position;
+		Vector2 direction = (position - this._startPosition).normalized;
+		float distance = this._speed * this._moveDeltaTime;
+		return this._startPosition + direction * distance;
 	}
 }

@@ -149,7 +149,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 		return m_StoreController.products;
 	}
 
-	public void FetchProductsAysnc(Action<bool> onFetched)
+	public void FetchProductsAsync(Action<bool> onFetched)
 	{
 		this.Initialize();
 		onFetched(this.IsInitialized());

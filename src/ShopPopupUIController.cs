@@ -85,17 +85,17 @@ public class ShopPopupUIController : BasePopupUIController
     #region UIActions
     private void UpdatePrices()
     {
-        var c = Purchaser.GetCatalog();
+        var catalog = Purchaser.GetCatalog();
 
-        var noAds = c.allProducts.Find(p => p.id == Const.NoAds);
+        var noAds = catalog.allProducts.Find(p => p.id == Const.NoAds);
         _noAdsPrice.text = noAds.metadata.localizedPriceString;
         _noAdsHintPrice.text = noAds.metadata.localizedPriceString;
 
-        var unlock = c.allProducts.Find(p => p.id == Const.UnlockAll);
+        var unlock = catalog.allProducts.Find(p => p.id == Const.UnlockAll);
         _unlockPrice.text = unlock.metadata.localizedPriceString;
         _noAdsAndUnlockPrice.text = unlock.metadata.localizedPriceString;
 
-        Purchaser.Instance.FetchProductsAysnc((isOk) =>
+        Purchaser.Instance.FetchProductsAsync((isOk) =>
         {
             if (isOk)
             {
@@ -104,7 +104,7 @@ public class ShopPopupUIController : BasePopupUIController
             }
             else
             {
-                GlobalSceneUIController.instance.MessagePopup.ShowPopup("Error", "Item Cannot Purchase\nplease Login to Purchase item", 2);
+                GlobalSceneUIController.instance.MessagePopup.ShowPopup("Error", "Item Cannot Purchase\nplease Login to Purchase item", Const.PopupCloseDelay);
                 Close();
                 GlobalSceneUIController.instance.MainPageUIController.OpenMainPanel();
             }

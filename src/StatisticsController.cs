@@ -98,15 +98,15 @@ public class StatisticsController : MonoBehaviour
 
         public void Load()
         {
-            string[] v = PlayerPrefs.GetString(Key, "").Split(',');
-            if (v.Length != 6)
+            string[] values = PlayerPrefs.GetString(Key, "").Split(',');
+            if (values.Length != 6)
                 return;
-            Gauge.Lvl = int.Parse(v[0]);
-            Gauge.CurrentFrags = int.Parse(v[1]);
-            ScoreMax = int.Parse(v[2]);
-            TilesUncovered = int.Parse(v[3]);
-            Attempts = int.Parse(v[4]);
-            NbGames = int.Parse(v[5]);
+            Gauge.Lvl = int.Parse(values[0]);
+            Gauge.CurrentFrags = int.Parse(values[1]);
+            ScoreMax = int.Parse(values[2]);
+            TilesUncovered = int.Parse(values[3]);
+            Attempts = int.Parse(values[4]);
+            NbGames = int.Parse(values[5]);
             Gauge.UpdateController(Name);
         }
 

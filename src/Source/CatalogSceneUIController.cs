@@ -85,7 +85,7 @@ public class CatalogSceneUIController : MonoBehaviour
 			yield break;
 		}
 		GameLauncherUIController launcher = this._catalogUIController.GetLauncher(launcherChange.ID);
-		yield return this.DoAnimateScollCatalogToTransform(launcher.transform);
+		yield return this.DoAnimateScrollCatalogToTransform(launcher.transform);
 		yield return launcher.DoAnimateIncreaseGauge(launcherChange.MazePackIndex, launcherChange.OffsetGaugeValue);
 		foreach (IGameCompletionChange rankUp in changes.FindAll((IGameCompletionChange c) => c.ChangeType == CompletionChangeType.RankUp))
 		{
@@ -108,7 +108,7 @@ public class CatalogSceneUIController : MonoBehaviour
 		}
 	}
 
-	private IEnumerator DoAnimateScollCatalogToTransform(Transform trans)
+	private IEnumerator DoAnimateScrollCatalogToTransform(Transform trans)
 	{
 		int count = trans.parent.childCount;
 		float target = (count > 1) ? ((float)trans.GetSiblingIndex() / (float)(count - 1)) : 0f;
@@ -148,7 +148,7 @@ public class CatalogSceneUIController : MonoBehaviour
 
 	private void _catalogUIController_OnBlockLockerItemClickedEvent(object sender, BlockLockerEventArgs e)
 	{
-		base.StartCoroutine(this.DoAnimateScollCatalogToTransform(e.BlockLocker.transform));
+		base.StartCoroutine(this.DoAnimateScrollCatalogToTransform(e.BlockLocker.transform));
 	}
 
 	public void OnScrollValueChanged(Vector2 value)
