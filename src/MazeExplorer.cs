@@ -79,25 +79,25 @@ public partial class MazeExplorer
         {
             List<LatticePoint> alreadyBrokenPoints = new();
             int brokenWallDepthMax = _lattice.width * _lattice.height;
-            var reachableDeadEnds = GetReachableLatticePointsWithinDepth(deadEnd, brokenWallDepthMax);
-            var accordingAlreadyBrokenBWallsData = _brokenWallList.FindAll(b => reachableDeadEnds.Contains(b.LatticePoint));
+            var reachablePoints = GetReachableLatticePointsWithinDepth(deadEnd, brokenWallDepthMax);
+            var accordingAlreadyBrokenBWallsData = _brokenWallList.FindAll(b => reachablePoints.Contains(b.LatticePoint));
             alreadyBrokenPoints.AddRange(accordingAlreadyBrokenBWallsData.ToArray().Convert(b => b.LatticePoint));
-            int minWallSize = -1;
+            int maxMergeLength = -1;
             foreach (var bwd in accordingAlreadyBrokenBWallsData)
             {
-                if (bwd.MergeLength > minWallSize)
+                if (bwd.MergeLength > maxMergeLength)
                 {
-                    minWallSize = bwd.MergeLength;
+                    maxMergeLength = bwd.MergeLength;
                 }
             }
-            float brokenWallSize = minWallSize < 0 ? GetDeadEndSize(deadEnd, GetReachableLatticePointsWithinDepth(deadEnd, brokenWallDepthMax)) : minWallSize;
+            float brokenWallSize = maxMergeLength < 0 ? GetDeadEndSize(deadEnd, GetReachableLatticePointsWithinDepth(deadEnd, brokenWallDepthMax)) : maxMergeLength;
             float brokenWallProbability = Mathf.Clamp01(1 / Mathf.Sqrt(brokenWallSize));
             brokenWallProbability *= brokenWallProbabilityFact;
             float random = UnityEngine.Random.value;
             if (random < brokenWallProbability) // we can play also with brokenWall size params
             {
 
-                var notBrokenReachablePoints = reachableDeadEnds.FindAll(p =>
+                var notBrokenReachablePoints = reachablePoints.FindAll(p =>
                     !accordingAlreadyBrokenBWallsData.Contains(_brokenWallList.Find(b => b.LatticePoint == p))
                 );
                 if (notBrokenReachablePoints.Count == 0)
@@ -120,7 +120,7 @@ public partial class MazeExplorer
                 {
                     var shortestPath = FindShortestPath(deadEnd, deBreakDeadEnd);
                     brokenWallSizeFinal = GetDeadEndSize(deBreakDeadEnd, shortestPath) + 1;
-                    var pointsCrossPath = reachableDeadEnds.FindAll(p =>
+                    var pointsCrossPath = reachablePoints.FindAll(p =>
                         GetDeadEndSize(p, shortestPath) < 0 && p != deadEnd && p != deBreakDeadEnd
                     );
 
@@ -177,8 +177,8 @@ public partial class MazeExplorer
             visited[p.Vector2Int.x / 10, p.Vector2Int.y / 10] = true;
             path.Add(p);
 
-            var ld = GetReachableLatticePointsNeighbourOf(p);
-            foreach (var neighbourPt in ld)
+            var neighbours = GetReachableLatticePointsNeighbourOf(p);
+            foreach (var neighbourPt in neighbours)
             {
                 if (neighbourPt == end || visited[neighbourPt.Vector2Int.x / 10, neighbourPt.Vector2Int.y / 10])
                     continue;
@@ -236,8 +236,8 @@ public partial class MazeExplorer
             }
             visited[p.Vector2Int.x / 10, p.Vector2Int.y / 10] = true;
             ++pointSearched;
-            var ld = GetReachableLatticePointsNeighbourOf(p, false);
-            foreach (var neighbourPt in ld)
+            var neighbours = GetReachableLatticePointsNeighbourOf(p, false);
+            foreach (var neighbourPt in neighbours)
             {
                 if (visited[neighbourPt.Vector2Int.x / 10, neighbourPt.Vector2Int.y / 10])
                     continue;
@@ -265,8 +265,8 @@ public partial class MazeExplorer
             visited[p.Vector2Int.x / 10, p.Vector2Int.y / 10] = true;
             pointsInArea.Add(p);
 
-            var ld = GetReachableLatticePointsNeighbourOf(p);
-            foreach (var neighbourPt in ld)
+            var neighbours = GetReachableLatticePointsNeighbourOf(p);
+            foreach (var neighbourPt in neighbours)
             {
                 if (visited[neighbourPt.Vector2Int.x / 10, neighbourPt.Vector2Int.y / 10])
                     continue;
@@ -654,10 +654,10 @@ public partial class MazeExplorer
         foreach (var path in pathList)
         {
             // Count the min swipe number
-            int minCount = CountNbSwipes(new List<LatticePoint>(path.visitedPoints) { endPoint });
+            int swipeCount = CountNbSwipes(new List<LatticePoint>(path.visitedPoints) { endPoint });
 
             // Add to pathSwipeNumbers
-            swipeNumbers.Add(minCount);
+            swipeNumbers.Add(swipeCount);
         }
 
         int minSwipeNumber = swipeNumbers.Min();
@@ -665,22 +665,22 @@ public partial class MazeExplorer
     }
     public int FindMinTilesNumber(LatticePoint startPoint, LatticePoint endPoint)
     {
-        List<int> swipeNumbers = new List<int>();
+        List<int> tileNumbers = new List<int>();
 
         var pathList = FindAllPaths(startPoint, endPoint);
 
         // Look at the maze path solutions
         foreach (var path in pathList)
         {
-            // Count the min swipe number + wall tiles
-            int minCount = path.visitedPoints.Count + 1 + FindOptimalPath(path.visitedPoints);
+            // Count the tiles + wall tiles
+            int tileCount = path.visitedPoints.Count + 1 + FindOptimalPath(path.visitedPoints);
 
-            // Add to pathSwipeNumbers
-            swipeNumbers.Add(minCount);
+            // Add to tileNumbers
+            tileNumbers.Add(tileCount);
         }
 
-        int minSwipeNumber = swipeNumbers.Min();
-        return minSwipeNumber;
+        int minTilesNumber = tileNumbers.Min();
+        return minTilesNumber;
     }
     
     // Find the cost of availability
@@ -746,12 +746,12 @@ public partial class MazeExplorer
 
     public List<DepthLatticePoint> GetDepthFromPoint(LatticePoint startPoint, int depthMax = 100000)
     {
-        int _width = _lattice.width;
-        int _height = _lattice.height;
+        int width = _lattice.width;
+        int height = _lattice.height;
 
-        int[,] marked = new int[_width + 1, _height + 1];
-        for (int i = 0; i <= _width; i++)
-            for (int j = 0; j <= _height; j++)
+        int[,] marked = new int[width + 1, height + 1];
+        for (int i = 0; i <= width; i++)
+            for (int j = 0; j <= height; j++)
                 marked[i, j] = int.MaxValue;
         List<DepthLatticePoint> latticePoints = new();
 
@@ -1151,16 +1151,15 @@ public partial class MazeExplorer
         }
 
         // now find all latticepoints that are closest to p
-        var lpNeighg = GetLatticePointsNeighbourOf(p);
+        var neighbours = GetLatticePointsNeighbourOf(p);
         var checkedPoints = new List<LatticePoint>();
-        foreach (var neighbour in lpNeighg)
+        foreach (var neighbour in neighbours)
         {
             if ((Mathf.Abs(neighbour.Vector2Int.x - p.Vector2Int.x) == 10 && neighbour.Vector2Int.y == p.Vector2Int.y) ||
                 (Mathf.Abs(neighbour.Vector2Int.y - p.Vector2Int.y) == 10 && neighbour.Vector2Int.x == p.Vector2Int.x))
             {
                 // find the edge that links p and pt
-                var t = _lattice.walls;
-                if (!t.ContainsKey(neighbour))
+                if (!wallData.ContainsKey(neighbour))
                     continue;
 
                 KeyValuePair<Vector2Int, Vector2Int> pts = default;
@@ -1168,7 +1167,7 @@ public partial class MazeExplorer
                 if (neighbour.Vector2Int.x > p.Vector2Int.x)
                 {
                     pts = new KeyValuePair<Vector2Int, Vector2Int>(p.Vector2Int, neighbour.Vector2Int);
-                    if (t[neighbour][0] && !checkedPoints.Contains(neighbour)) // is there a wall between p and pt ? + we don't want to check the same lattice point twice
+                    if (wallData[neighbour][0] && !checkedPoints.Contains(neighbour)) // is there a wall between p and pt ? + we don't want to check the same lattice point twice
                     {
                         if (pts.Key.x / 10 % _lattice.width == 0)
                         {
@@ -1186,7 +1185,7 @@ public partial class MazeExplorer
                 else if (neighbour.Vector2Int.x < p.Vector2Int.x)
                 {
                     pts = new KeyValuePair<Vector2Int, Vector2Int>(neighbour.Vector2Int, p.Vector2Int);
-                    if (t[neighbour][2] && !checkedPoints.Contains(neighbour))
+                    if (wallData[neighbour][2] && !checkedPoints.Contains(neighbour))
                     {
                         if (pts.Key.x / 10 % _lattice.width == 0)
                         {
@@ -1204,7 +1203,7 @@ public partial class MazeExplorer
                 else if (neighbour.Vector2Int.y > p.Vector2Int.y)
                 {
                     pts = new KeyValuePair<Vector2Int, Vector2Int>(p.Vector2Int, neighbour.Vector2Int);
-                    if (t[neighbour][1] && !checkedPoints.Contains(neighbour))
+                    if (wallData[neighbour][1] && !checkedPoints.Contains(neighbour))
                     {
                         if (pts.Key.y / 10 % _lattice.height == 0)
                         {
@@ -1222,7 +1221,7 @@ public partial class MazeExplorer
                 else if (neighbour.Vector2Int.y < p.Vector2Int.y)
                 {
                     pts = new KeyValuePair<Vector2Int, Vector2Int>(neighbour.Vector2Int, p.Vector2Int);
-                    if (t[neighbour][3] && !checkedPoints.Contains(neighbour))
+                    if (wallData[neighbour][3] && !checkedPoints.Contains(neighbour))
                     {
                         if (pts.Key.y / 10 % _lattice.height == 0)
                         {
