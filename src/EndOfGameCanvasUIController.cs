@@ -131,7 +131,7 @@ public class EndOfGameCanvasUIController : MonoBehaviour
 
         // PICTO LEFT
         var sprL = Resources.Load<Sprite>("Sprites/Pictos/" + gauge.ControllerName);
-        _leftPicto.SetCurrentSprite(sprL, gauge.ControllerName.Equals("gm_remotecontrol_monkey"));
+        _leftPicto.SetCurrentSprite(sprL, gauge.ControllerName.Equals(StatisticsController.MonkeyController));
 
         // PICTO CENTRAL
         _centralImage.sprite = Resources.Load<Sprite>(nextLvlFirstWinSpritePath);
@@ -150,7 +150,7 @@ public class EndOfGameCanvasUIController : MonoBehaviour
             _rightPicto.gameObject.SetActive(true);
         }
 
-        _rightPicto.SetCurrentSprite(spriteR, gauge.ControllerName.Equals("gm_remotecontrol_monkey"));
+        _rightPicto.SetCurrentSprite(spriteR, gauge.ControllerName.Equals(StatisticsController.MonkeyController));
     }
 
     private void AnimateShowGaugeBadgeAndPicto(float delay = 0.0f, float duration = 0.5f)
@@ -192,21 +192,21 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         sequence.Insert(0.2f,
             DOVirtual.Float(gaugeOldFrags / gauge.CurrentGaugeMax,
                 gauge.GetProgressPercentForNextTile(gauge.CurrentFrags),
-                gauge.Lvl == 10 ? duration * 2 : duration,
+                gauge.Lvl == StatisticsController.MaxLevel ? duration * 2 : duration,
                 x => _progressImageMat.SetFloat("_GaugeValue", x)).SetDelay(0.2f).OnComplete(() =>
             {
                 if (statistics.JustWinNewLevel)
                 {
                     if (pictoGood != null)
                     {
-                        if (gauge.IsLastLvlUp() && !gauge.ControllerName.Equals("gm_remotecontrol_monkey"))
+                        if (gauge.IsLastLvlUp() && !gauge.ControllerName.Equals(StatisticsController.MonkeyController))
                         {
-                            pictoGood.SetCurrentSpriteBounce("gm_remotecontrol_monkey", false);
+                            pictoGood.SetCurrentSpriteBounce(StatisticsController.MonkeyController, false);
                         }
                         else if (!gauge.IsLastLvlUp())
                         {
                             pictoGood.SetCurrentSpriteBounce(gauge.ControllerName,
-                                gauge.ControllerName.Equals("gm_remotecontrol_monkey"));
+                                gauge.ControllerName.Equals(StatisticsController.MonkeyController));
                         }
                     }
 
@@ -218,14 +218,14 @@ public class EndOfGameCanvasUIController : MonoBehaviour
         {
             sequence.Insert(delay / 4,
                 _leftPicto.SetCurrentSpriteBounce(gauge.ControllerName,
-                    gauge.ControllerName.Equals("gm_remotecontrol_monkey")));
+                    gauge.ControllerName.Equals(StatisticsController.MonkeyController)));
             sequence.Insert(duration / (gauge.IsLastLvlUp() ? 1 : 2),
                 _rightPicto.SetCurrentSpriteBounce(gauge.GetNextController(),
-                    gauge.GetNextController().Equals("gm_remotecontrol_monkey")));
+                    gauge.GetNextController().Equals(StatisticsController.MonkeyController)));
         }
 
         sequence.Insert(0.2f, _levelUpEffect.transform.DOScale(1f,
-            gauge.Lvl == 10 ? duration / 2 : duration / 4));
+            gauge.Lvl == StatisticsController.MaxLevel ? duration / 2 : duration / 4));
         sequence.Insert(0.2f, _gradientImage.transform.DOScale(1f, 2f));
     }
 

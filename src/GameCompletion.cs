@@ -40,8 +40,8 @@ public class GameCompletion
 	}
 	private void InitializeStarsAndRanks()
 	{
-		Ranks = new int[4];
-		NbStars = new int[4];
+		Ranks = new int[HelperPageIndex.NB_PAGES];
+		NbStars = new int[HelperPageIndex.NB_PAGES];
 		foreach (GameLauncherCompletion launcher in _unlockedLaunchers)
 		{
 			int page = (int)MazePackSO.ModeOf(launcher.ID);

@@ -10,7 +10,7 @@ public class InterstitialOrInviteClosedEventArgs : EventArgs
 		ResumeGameAfterReward
 	}
 
-	public InterstitialOrInviteClosedEventArgs.NextActionEnum NextAction
+	public NextActionEnum NextAction
 	{
 		get;
 		set;

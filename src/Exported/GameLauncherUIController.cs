@@ -48,7 +48,7 @@ public class GameLauncherUIController : MonoBehaviour
 	/// The launcher of a pack: its saved completion, unlocked when the player's progress has opened it.
 	public void Setup(MazePackSO item)
 	{
-		this._config = new GameLauncherConfig(item.ID, (this._config != null) ? this._config.ParentBlock : null);
+		this._config = new GameLauncherConfig(item.ID, this._config?.ParentBlock);
 		this.TransitiveMazePackID[item.ID] = 0;
 		this._launchButton.onClick.AddListener(delegate
 		{
