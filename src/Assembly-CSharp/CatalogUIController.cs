@@ -24,15 +24,15 @@ public class CatalogUIController : MonoBehaviour
 	public void Setup()
 	{
 		GameManager instance = GameManager.Instance;
-		foreach (MazePackSO levelCatalogItem in instance.LevelsCatalog.MazePacks)
+		foreach (MazePackSO mazePack in instance.LevelsCatalog.MazePacks)
 		{
-			GameLauncherUIController component = Instantiate<GameObject>(instance.Template_GameLauncherButtonPack, this._pagesGO[(int)levelCatalogItem.Mode].transform).GetComponent<GameLauncherUIController>();
-			this._launchers.Add(component);
-			component.OnClickEvent += delegate
+			GameLauncherUIController launcher = Instantiate<GameObject>(instance.Template_GameLauncherButtonPack, this._pagesGO[(int)mazePack.Mode].transform).GetComponent<GameLauncherUIController>();
+			this._launchers.Add(launcher);
+			launcher.OnClickEvent += delegate
 			{
-				this.RaiseOnGameLauncherItemClickedEvent(component);
+				this.RaiseOnGameLauncherItemClickedEvent(launcher);
 			};
-			component.Setup(levelCatalogItem);
+			launcher.Setup(mazePack);
 		}
 		for (int i = 0; i < this._pagesGO.Length; i++)
 		{
@@ -55,22 +55,22 @@ public class CatalogUIController : MonoBehaviour
 
 	public void SetScrollLimitation(int index)
 	{
-		int num = 0;
+		int itemsBefore = 0;
 		for (int i = 0; i < index; i++)
 		{
-			num += this._pagesGO[i].transform.childCount;
+			itemsBefore += this._pagesGO[i].transform.childCount;
 		}
-		float num2 = 0.233333269f;
-		float num3 = 128f;
-		int num4 = (int)(this._rtCatalogPanel.rect.width / (num3 + num3 * num2)) - 1;
-		float num5 = (this._rtCatalogPanel.rect.width - num3 * (float)num4 - num3 * num2 * (float)(num4 - 1)) / 2f;
-		int num6 = num % (num4 + 1);
-		if (num6 < 1)
+		float spacingRatio = 0.233333269f;
+		float itemWidth = 128f;
+		int lastColumnIndex = (int)(this._rtCatalogPanel.rect.width / (itemWidth + itemWidth * spacingRatio)) - 1;
+		float sideMargin = (this._rtCatalogPanel.rect.width - itemWidth * lastColumnIndex - itemWidth * spacingRatio * (lastColumnIndex - 1)) / 2f;
+		int column = itemsBefore % (lastColumnIndex + 1);
+		if (column < 1)
 		{
 			this._rtCatalogPanel.localPosition = new Vector3(0f, 0f, 0f);
 			return;
 		}
-		this._rtCatalogPanel.localPosition = -this._rtCatalogPanel.InverseTransformPoint(this._rtCatalogPanel.parent.TransformPoint(new Vector3(0f + ((float)(num6 - 1) * (num3 * num2) + num3 / 2f) + (num5 - this._rtCatalogPanel.anchoredPosition.x), 0f, 0f)));
+		this._rtCatalogPanel.localPosition = -this._rtCatalogPanel.InverseTransformPoint(this._rtCatalogPanel.parent.TransformPoint(new Vector3(0f + ((column - 1) * (itemWidth * spacingRatio) + itemWidth / 2f) + (sideMargin - this._rtCatalogPanel.anchoredPosition.x), 0f, 0f)));
 		this._rtCatalogPanel.localPosition = new Vector3(Math.Min(this._rtCatalogPanel.localPosition.x, -65f), 0f, 0f);
 	}
 
@@ -86,7 +86,7 @@ public class CatalogUIController : MonoBehaviour
 
 	public BlockLockerUIController GetUnLockingkLocker(int index)
 	{
-		int num = -1;
+		int activableIndex = -1;
 		for (int i = 0; i < this._sortedBlockLockers.Count; i++)
 		{
 			BlockLockerUIController blockLockerUIController = this._sortedBlockLockers[i];
@@ -94,9 +94,9 @@ public class CatalogUIController : MonoBehaviour
 			{
 				if (blockLockerUIController.hasBeenActivable)
 				{
-					num++;
+					activableIndex++;
 				}
-				if (index == num)
+				if (index == activableIndex)
 				{
 					return blockLockerUIController;
 				}
@@ -107,15 +107,15 @@ public class CatalogUIController : MonoBehaviour
 
 	public BlockLockerUIController GetNextUnLockingkLocker(int index)
 	{
-		int num = -1;
+		int activableIndex = -1;
 		for (int i = 0; i < this._sortedBlockLockers.Count; i++)
 		{
 			BlockLockerUIController blockLockerUIController = this._sortedBlockLockers[i];
 			if (blockLockerUIController.gameObject.activeInHierarchy && blockLockerUIController.hasBeenActivable)
 			{
-				num++;
+				activableIndex++;
 			}
-			if (index == num)
+			if (index == activableIndex)
 			{
 				return blockLockerUIController;
 			}

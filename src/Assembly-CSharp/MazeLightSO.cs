@@ -15,7 +15,7 @@ public class MazeLightSO : ScriptableObject
     [HideInInspector] [SerializeField] private Vector2Byte eP;
     public Vector2Byte EndPoint => eP;
     [SerializeField] private int nbSeTC;
-    public int NbSwipesToComplete => nbSeTC;
+    public int NbSecondsToComplete => nbSeTC;
     [SerializeField] private int nbTTC;
     public int NbTileToComplete => nbTTC;
     [SerializeField] private int nbSwTC;
@@ -115,7 +115,7 @@ public class MazeLightSO : ScriptableObject
             enfdList.Add(new EnnemyFlyingData(n, new Vector3(StartPoint.x, -StartPoint.y, 0), Quaternion.identity, new Vector3(1, 1, 1)));
         }
 	    LatticeBuilder lattice = GenerateLattice();
-        MazeData md = new MazeData(
+        return new MazeData(
             ID,
             lattice,
             DeletedCells,
@@ -129,7 +129,6 @@ public class MazeLightSO : ScriptableObject
             GetTimeLimit(),
             GetRenderingPresetId()
             );
-	    return md;
     }
 
     private int GetTileLimit()
@@ -139,7 +138,7 @@ public class MazeLightSO : ScriptableObject
 
     private int GetTimeLimit()
     {
-        return NbSwipesToComplete;
+        return NbSecondsToComplete;
     }
 
     private int GetRenderingPresetId()
@@ -154,7 +153,7 @@ public class MazeLightSO : ScriptableObject
         string[] x2s = this.x2s.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
         string[] y2s = this.y2s.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
 
-        List<BrokenWallData> l = new List<BrokenWallData>();
+        List<BrokenWallData> brokenWalls = new List<BrokenWallData>();
         for (var i = 0; i < x1s.Length; i++)
         {
             var x1 = int.Parse(x1s[i]);
@@ -180,10 +179,10 @@ public class MazeLightSO : ScriptableObject
             else bwd.x2 = (byte)(v.x - 1);
             bwd.y2 = (byte)v.y;
 
-            l.Add(bwd);
+            brokenWalls.Add(bwd);
         }
 
-        return l;
+        return brokenWalls;
     }
 
     private LatticeBuilder GenerateLattice()
@@ -203,8 +202,7 @@ public class MazeLightSO : ScriptableObject
 
     LatticePoint FindLatticePoint(LatticeBuilder lattice, Vector2Int v2I)
     {
-        LatticePoint res = lattice.Points.Find(x => x.x == v2I.x && x.y == v2I.y);
-        return res;
+        return lattice.Points.Find(x => x.x == v2I.x && x.y == v2I.y);
     }
 
     LatticePoint FindLatticePoint(LatticeBuilder lattice, Vector2Byte v2B)

@@ -7,38 +7,38 @@ public class SavedGameCompletionV0
 {
 	public SavedGameCompletionV0(List<GameLauncherCompletion> launchers, int nbTile)
 	{
-		this._launchers = launchers.ConvertAll((GameLauncherCompletion launcher) => new SavedGameCompletionV0.GameLauncherData(launcher));
+		this._launchers = launchers.ConvertAll((GameLauncherCompletion launcher) => new GameLauncherData(launcher));
 		this._nbTile = nbTile;
 	}
 
 	public override string ToString()
 	{
-		string text = "[";
-		bool flag = true;
-		foreach (SavedGameCompletionV0.GameLauncherData gameLauncherData in this._launchers)
+		string launchersText = "[";
+		bool isFirst = true;
+		foreach (GameLauncherData gameLauncherData in this._launchers)
 		{
-			if (flag)
+			if (isFirst)
 			{
-				flag = false;
+				isFirst = false;
 			}
 			else
 			{
-				text += ",";
+				launchersText += ",";
 			}
-			text += gameLauncherData.ToString();
+			launchersText += gameLauncherData.ToString();
 		}
-		text += "]";
+		launchersText += "]";
 		return string.Concat(new string[]
 		{
 			"(SavedCompletion[nb Tile] ",
 			this._nbTile.ToString(),
 			" : Launchers",
-			text,
+			launchersText,
 			"],(did user touched one nec ?)"
 		});
 	}
 
-	public readonly List<SavedGameCompletionV0.GameLauncherData> _launchers;
+	public readonly List<GameLauncherData> _launchers;
 
 	public readonly int _nbTile;
 
