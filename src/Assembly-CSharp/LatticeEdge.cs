@@ -101,7 +101,7 @@ public class LatticeEdge : IEquatable<LatticeEdge>
 
 	public bool IsNeighbourOf(Vector2Int cell)
 	{
-		return !(cell != this._cell1) || !(cell != this._cell2);
+		return cell == this._cell1 || cell == this._cell2;
 	}
 
 	[SerializeField]

@@ -50,7 +50,6 @@ public class LoadingScreen : MonoBehaviour
 			yield return null;
 		}
 		yield return null;
-		yield break;
 	}
 
 	[SerializeField]

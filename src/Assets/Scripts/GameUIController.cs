@@ -221,11 +221,11 @@ public class GameUIController : MonoBehaviour
         foreach (Touch touch in Input.touches)
         {
             // Ignore touch if on pausePopup
-            if (_pausePopupUIController.IsOpen == true)
+            if (_pausePopupUIController.IsOpen)
                 return;
             
             // Ignore touch if on hintPopup
-            if (_hintPopupUIController.IsOpen == true)
+            if (_hintPopupUIController.IsOpen)
                 return;
 
             switch (touch.phase)
@@ -237,7 +237,7 @@ public class GameUIController : MonoBehaviour
                     break;
                 case TouchPhase.Ended:
 
-                    if (_isSwiping == true)
+                    if (_isSwiping)
                     {
                         Vector2 delta = touch.position - _swipeOrigin;
 
@@ -261,8 +261,7 @@ public class GameUIController : MonoBehaviour
 
     void HandleMoveInput(float angle)
     {
-        Vector2 delta = _swipeOrigin;
-        _gameController.TryManualMoveHero(delta, angle, _currentMoveHasConsumedAnHint);
+        _gameController.TryManualMoveHero(_swipeOrigin, angle, _currentMoveHasConsumedAnHint);
 
         _currentMoveHasConsumedAnHint = false;
     }
@@ -431,7 +430,7 @@ public class GameUIController : MonoBehaviour
 
     public void GameController_OnHeroHasReachedEndPoint()
     {
-        if (_hasTimer == true)
+        if (_hasTimer)
             _timerPanelUIController.StopTimer();
     }
 
