@@ -33,11 +33,7 @@ public class BasePopupUIController : MonoBehaviour
 
 	private void RaiseOnPopupClosed()
 	{
-		EventHandler onPopupClosed = this.OnPopupClosed;
-		if (onPopupClosed != null)
-		{
-			onPopupClosed.Invoke(this, EventArgs.Empty);
-		}
+		this.OnPopupClosed?.Invoke(this, EventArgs.Empty);
 	}
 
 	public virtual void Open()

@@ -33,14 +33,10 @@ public abstract partial class CharacterBaseController : MonoBehaviour
 
 	protected void RaiseOnDestinationReached()
 	{
-		EventHandler<MazeDestinationEventArgs> onDestinationReachedEvent = this.OnDestinationReachedEvent;
-		if (onDestinationReachedEvent != null)
+		this.OnDestinationReachedEvent?.Invoke(this, new MazeDestinationEventArgs
 		{
-			onDestinationReachedEvent.Invoke(this, new MazeDestinationEventArgs
-			{
-				Destination = this.MoveBehaviour.Destination
-			});
-		}
+			Destination = this.MoveBehaviour.Destination
+		});
 	}
 
 	public virtual void Setup(LatticeTypeEnum latticeType, LatticePoint startPoint)
@@ -73,9 +69,8 @@ public abstract partial class CharacterBaseController : MonoBehaviour
 
 	public void StartMoving(MazeDestination destination)
 	{
-		LatticePoint lattice = destination.NextPoint;
 		this.CurrentLatticePoint.OccupancyStatus = OccupancyStatusEnum.WITHOUT_CHARACTER;
-		this.UpdateCurrentPointAndDestination(lattice, destination);
+		this.UpdateCurrentPointAndDestination(destination.NextPoint, destination);
 		this.State = CharacterStateEnum.Moving;
 		destination.NextPoint.OccupancyStatus = OccupancyStatusEnum.WITH_CHARACTER;
 		this.MoveBehaviour.StartMoving(this._mainTransform.position, destination, this.DefaultSpeed);

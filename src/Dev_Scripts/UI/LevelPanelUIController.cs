@@ -116,13 +116,13 @@ public class LevelPanelUIController : MonoBehaviour
 			{
 				_levelTxt[i].text = $"{_rank -= 100}";
 
-				int a = i;
+				int levelIndex = i;
 
 				DOVirtual.DelayedCall(0.3f, () =>
 				{
-					_levelsRectTrans[a].DOShakeScale(0.7f, new Vector2(0.875f, 0.875f), 1, 1).SetEase(Ease.Linear);
+					_levelsRectTrans[levelIndex].DOShakeScale(0.7f, new Vector2(0.875f, 0.875f), 1, 1).SetEase(Ease.Linear);
 
-					var back = _levelsRectTrans[a].GetComponent<ButtonController>();
+					var back = _levelsRectTrans[levelIndex].GetComponent<ButtonController>();
 
 					DOVirtual.DelayedCall(0.35f, () =>
 					{

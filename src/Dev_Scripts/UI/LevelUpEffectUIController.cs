@@ -68,8 +68,8 @@ public class LevelUpEffectUIController : MonoBehaviour
 
 			// Setup pos
 			var randomPos   = new Vector3(Random.Range(-_spread.x, _spread.x), Random.Range(0, _startPos.y), 0);
-			var rectPos2    = _nbStars % 2 == 0 ? i % 2 == 0 : i           >= _nbStars / 2f;
-			if (rectPos2) randomPos.x *= -1;
+			var isMirrored  = _nbStars % 2 == 0 ? i % 2 == 0 : i           >= _nbStars / 2f;
+			if (isMirrored) randomPos.x *= -1;
 
 			var rectTransform = currentStar.GetComponent<RectTransform>();
 			rectTransform.localScale = Vector3.zero;
@@ -82,7 +82,7 @@ public class LevelUpEffectUIController : MonoBehaviour
 			{
 				image.DOFade(_maxAlpha, _fadeInDuration);
 				rectTransform.DOScale(Vector3.one, _fadeInDuration);
-				rectTransform.DORotate(rectPos2 ? new Vector3(0, 0, _rotationSpeed) : new Vector3(0, 0, -_rotationSpeed), _duration);
+				rectTransform.DORotate(isMirrored ? new Vector3(0, 0, _rotationSpeed) : new Vector3(0, 0, -_rotationSpeed), _duration);
 				DOVirtual.DelayedCall(_fadeOutDelay, () => image.DOFade(0, _fadeOutDuration));
 			});
 

@@ -242,8 +242,8 @@ public partial class GameController : MonoBehaviour
 			!HeroController.IsMoving () &&
 			CheckIsReadyToAcceptInput () &&
 			!GameLogic.CheckStopTimerFlag ()) {
-			int _currentCheapRoute = _currentMaze.GetRandomCheapRouteNumber ();
-			_currentMaze.ResetRouteTypesForSolutionCoordinateList (_currentCheapRoute);
+			int cheapRoute = _currentMaze.GetRandomCheapRouteNumber ();
+			_currentMaze.ResetRouteTypesForSolutionCoordinateList (cheapRoute);
 			_gameView.OnHintCinematicCompletedEvent += _gameView_OnHintCinematicCompletedEvent;
 		}
 	}
